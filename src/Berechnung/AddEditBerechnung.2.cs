@@ -4,14 +4,12 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using AsDim.SupportingClasses;
-using AsDimDataSetTableAdapters;
+using AsDim.AsDimDataSetTableAdapters;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar.Metro;
 using XandolphControls;
 using GMap.NET.WindowsForms;
 using GMap.NET;
-using AsDim.CustomControls;
 
 namespace AsDim.Berechnung
 {

@@ -8,7 +8,6 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Metro;
 using DevComponents.Editors;
 using AsDim.Controls;
-using AsDim.SharedClasses;
 
 #endregion
 

@@ -12,7 +12,6 @@ using AsDim.Berechnung;
 using AsDim.Controls;
 using AsDim.Helpers;
 
-using Validator = AsDim.Helpers.Validator;
 using GMap.NET;
 using GMap.NET.WindowsForms;
 using GMap.NET.WindowsForms.Markers;
@@ -23,60 +22,6 @@ namespace AsDim.Berechnung
 {
 	public partial class AddEditBerechnung : MetroForm
 	{
-        /// <summary>
-        /// Controls, data set, adapters and binding sources are declared here; validation and
-        /// saving use them below.
-        /// </summary>
-        private DevComponents.DotNetBar.SuperTabControl tabControl;
-        private DevComponents.DotNetBar.SuperTabControlPanel tabPnlVerkehr;
-        private DevComponents.DotNetBar.SuperTabControlPanel tabPnlKlima;
-        private DevComponents.DotNetBar.SuperTabControlPanel tabPnlStruktur;
-        private DevComponents.Editors.IntegerInput jDTLVIntegerInput;
-        private DevComponents.Editors.DoubleInput diVerkehrReifeninnendruck;
-        private AsDimDataSet ds;
-        private System.Windows.Forms.BindingSource berechnungBindingSource;
-        private AsDimDataSetTableAdapters.BerechnungTemperaturTableAdapter berechnungTemperaturTableAdapter;
-        private DevComponents.Editors.DoubleInput bemessungsperiode_nDoubleInput;
-        private AsDimDataSetTableAdapters.BerechnungTableAdapter berechnungTableAdapter;
-        private System.Windows.Forms.BindingSource berechnungSchichtBindingSource;
-        private AsDimDataSetTableAdapters.BerechnungSchichtTableAdapter berechnungSchichtTableAdapter;
-        private DevComponents.Editors.DoubleInput zuwachsrate_pDoubleInputOverview;
-        private DevComponents.Editors.DoubleInput bemessungsperiode_nDoubleInputOverview;
-        private DevComponents.DotNetBar.Controls.ComboBoxEx faktor_SComboBoxExOverview;
-        private DevComponents.DotNetBar.Controls.ComboBoxEx faktor_VComboBoxExOverview;
-        private DevComponents.Editors.IntegerInput iiOverviewJDTLV;
-        private AsDimDataSetTableAdapters.BerechnungFahrzeugTableAdapter berechnungFahrzeugTableAdapter;
-        private AsDimDataSetTableAdapters.BerechnungFahrzeugAchseTableAdapter berechnungFahrzeugAchseTableAdapter;
-        private System.Windows.Forms.BindingSource berechnungFahrzeugBindingSource;
-        private DevComponents.Editors.DoubleInput diAnteilFahrzeuggruppe3Achser;
-        private DevComponents.Editors.DoubleInput diAnteilFahrzeuggruppe2Achser;
-        private DevComponents.Editors.DoubleInput diAnteilFahrzeuggruppe4PlusAchser;
-        private DevComponents.Editors.DoubleInput diOverviewAnteilFahrzeuggruppe4PlusAchser;
-        private DevComponents.Editors.DoubleInput diOverviewAnteilFahrzeuggruppe3Achser;
-        private DevComponents.Editors.DoubleInput diOverviewAnteilFahrzeuggruppe2Achser;
-        private WaitDialog waitDialog;
-        /// <summary>
-        /// The calculation row being edited; it must be set before any validation or saving runs.
-        /// </summary>
-        AsDimDataSet.BerechnungRow berechnungRow = null;
-        GMarkerGoogle markerTempzonePos;
-        
-        /// <summary>
-        /// Set to false while row values are being written from the form and back to true when
-        /// validation fails.
-        /// </summary>
-        bool bCallEventHandler;
-        /// <summary>
-        /// Must hold exactly one row for each layer number 1 to 6, or the lookups in ValidateInput
-        /// throw.
-        /// </summary>
-        List<AsDimDataSet.BerechnungSchichtRow> schichtRows = null;
-
-        /// <summary>
-        /// When true, closing the window asks before the input is thrown away.
-        /// </summary>
-        private bool bShowClosingWarning;
-	
 		/// <summary>
         /// Prüft, ob alle notwendigen Eingaben eingegeben worden sind
 		/// </summary>
