@@ -436,7 +436,15 @@ namespace AsDim
             ob.BrushUntergrund = new HatchBrush(HatchStyle.Percent50, Color.LightGray, Color.White);
         }
 
-        internal static string GetVersion(int versionCount)
+        /// <summary>
+        /// How many parts of the version GetVersion returns.
+        /// </summary>
+        internal enum VERSION_PARTS
+        {
+            ALL = 4
+        }
+
+        internal static string GetVersion(VERSION_PARTS versionCount)
         {
             Version v;
 
@@ -449,7 +457,7 @@ namespace AsDim
                 v = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
             }
 
-            return v.ToString(versionCount);
+            return v.ToString((int)versionCount);
         }
 
         /// <summary>

@@ -257,7 +257,7 @@ namespace AsDim.Berechnung
                 for (int periode = 1; periode <= 12; periode++)
                 {
                     // Single requires exactly one temperature row for each period 1 to 12.
-                    berechnungTemperatureRow = berechnungRow.GetBerechnungTemperaturRows().Single(p => p.periode == periode);
+                    berechnungTemperatureRow = berechnungRow.GetBerechnungTemperaturRows().Single(p => p.Periode == periode);
                     double temperatur = 0.0;
                     // Layers 1, 2 and 3 use the surface, binder and base course temperatures
                     // respectively.
@@ -314,7 +314,7 @@ namespace AsDim.Berechnung
                 AsDimDataSet.BerechnungTemperaturRow berechnungTemperatureRow;
                 for (int periode = 1; periode <= 12; periode++)
                 {
-                    berechnungTemperatureRow = berechnungRow.GetBerechnungTemperaturRows().Single(p => p.periode == periode);
+                    berechnungTemperatureRow = berechnungRow.GetBerechnungTemperaturRows().Single(p => p.Periode == periode);
                     double temperatur = 0.0;
                     switch (schichtRow.Schichtnummer)  // Deckschicht, Binderschicht, Tragschicht
                     {
@@ -362,7 +362,7 @@ namespace AsDim.Berechnung
                 AsDimDataSet.BerechnungTemperaturRow berechnungTemperatureRow;
                 for (int periode = 1; periode <= 12; periode++)
                 {
-                    berechnungTemperatureRow = berechnungRow.GetBerechnungTemperaturRows().Single(p => p.periode == periode);
+                    berechnungTemperatureRow = berechnungRow.GetBerechnungTemperaturRows().Single(p => p.Periode == periode);
                     double temperatur = 0.0;
                     switch (schichtRow.Schichtnummer)  // Deckschicht, Binderschicht, Tragschicht
                     {
