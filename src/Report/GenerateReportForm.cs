@@ -4,6 +4,10 @@ using System.Linq;
 
 namespace AsDim.Report
 {
+    using MigraDoc = MigraDocCore;
+    using PdfSharp = PdfSharpCore;
+    using ImageSource = MigraDocCore.DocumentObjectModel.MigraDoc.DocumentObjectModel.Shapes.ImageSource;
+
     /// <summary>
     /// Edits the project details stored in Projektdaten and, on OK, writes the PDF report for one
     /// saved calculation.
@@ -89,7 +93,7 @@ namespace AsDim.Report
             this.tlpProject.ColumnCount = 2;
             this.tlpProject.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
             this.tlpProject.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tlpProject.Controls.Add(this.tbAnmerkung, 0, 6);
+            this.tlpProject.Controls.Add(this.tbAnmerkung, 1, 6);
             this.tlpProject.Controls.Add(this.panelEx1, 0, 0);
             this.tlpProject.Controls.Add(this.labelX1, 0, 1);
             this.tlpProject.Controls.Add(this.labelX2, 0, 2);
@@ -387,6 +391,7 @@ namespace AsDim.Report
             if (saveFileDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
             {
                 // Neues Dokument erstellen
+                ImageSource.ImageSourceImpl = new PdfSharp.Utils.ImageSharpImageSource<SixLabors.ImageSharp.PixelFormats.Rgba32>();
                 var doc = new MigraDoc.DocumentObjectModel.Document();
 
                 // Standardstil ändern
@@ -527,7 +532,7 @@ namespace AsDim.Report
                         // The bitmap is 1200×780 px with a locked aspect ratio. A 95 mm height
                         // therefore gives about 146 mm width (95 × 1200 / 780), which fits the 170
                         // mm column and the 100 mm row set above.
-                        image = new MigraDoc.DocumentObjectModel.Shapes.Image(GetMigraDocFilenameFromByteArray(array));
+                        image = new MigraDoc.DocumentObjectModel.Shapes.Image { Source = ImageSource.FromBinary(GetMigraDocFilenameFromByteArray(array), () => array) };
                         image.LockAspectRatio = true;
                         image.Height = MigraDoc.DocumentObjectModel.Unit.FromMillimeter(95);
                         table[1, 0].AddParagraph().Add(image);
@@ -628,7 +633,7 @@ namespace AsDim.Report
                 table[3, 3].AddParagraph(berechnungRow.TechnischeLebensdauer.ToString("F2") + " Jahre");
 
                 array = (byte[])converter.ConvertTo(smallImage, typeof(byte[]));
-                var image2 = new MigraDoc.DocumentObjectModel.Shapes.Image(GetMigraDocFilenameFromByteArray(array));
+                var image2 = new MigraDoc.DocumentObjectModel.Shapes.Image { Source = ImageSource.FromBinary(GetMigraDocFilenameFromByteArray(array), () => array) };
                 image2.LockAspectRatio = true;
                 image2.Height = MigraDoc.DocumentObjectModel.Unit.FromMillimeter(20);
                 paragraph = table[4, 0].AddParagraph();
@@ -873,8 +878,8 @@ namespace AsDim.Report
                     // A vehicle without an icon leaves its icon cell empty.
                     if (!fgRow.FahrzeugRow.IsIconNull())
                     {
-                        var image = new MigraDoc.DocumentObjectModel.Shapes.Image(
-                            GetMigraDocFilenameFromByteArray(fgRow.FahrzeugRow.Icon));
+                        var image = new MigraDoc.DocumentObjectModel.Shapes.Image { Source = ImageSource.FromBinary(
+                            GetMigraDocFilenameFromByteArray(fgRow.FahrzeugRow.Icon), () => fgRow.FahrzeugRow.Icon) };
                         image.LockAspectRatio = true;
                         image.Height = MigraDoc.DocumentObjectModel.Unit.FromMillimeter(5.5);
 
@@ -1480,8 +1485,8 @@ namespace AsDim.Report
 
         private string GetMigraDocFilenameFromByteArray(byte[] image)
         {
-            // MigraDoc accepts a string with the "base64:" prefix in place of a file name. Images
-            // therefore go into the document straight from memory, with no temporary files.
+            // The "base64:" text names the image for ImageSource.FromBinary, which takes the
+            // bytes straight from memory, with no temporary files.
             return "base64:" + Convert.ToBase64String(image);
         }
 
