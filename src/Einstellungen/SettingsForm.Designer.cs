@@ -244,7 +244,6 @@ namespace AsDim.Einstellungen
             // 
             // btnFahrzeugAdd
             // 
-            this.btnFahrzeugAdd.Enabled = false;
             this.btnFahrzeugAdd.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
             this.btnFahrzeugAdd.Image = global::AsDim.Properties.Resources.TruckAdd48;
             this.btnFahrzeugAdd.ImagePosition = DevComponents.DotNetBar.eImagePosition.Top;
@@ -265,7 +264,6 @@ namespace AsDim.Einstellungen
             // 
             // btnFahrzeugDel
             // 
-            this.btnFahrzeugDel.Enabled = false;
             this.btnFahrzeugDel.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
             this.btnFahrzeugDel.Image = global::AsDim.Properties.Resources.TruckDelete48;
             this.btnFahrzeugDel.ImagePosition = DevComponents.DotNetBar.eImagePosition.Top;
@@ -372,6 +370,8 @@ namespace AsDim.Einstellungen
             this.sgFahrzeug.Size = new System.Drawing.Size(1014, 595);
             this.sgFahrzeug.TabIndex = 3;
             this.sgFahrzeug.Text = "superGridControl1";
+            this.sgFahrzeug.BeforeExpand += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridBeforeExpandEventArgs>(this.sgFahrzeug_BeforeExpand);
+            this.sgFahrzeug.KeyUp += new System.Windows.Forms.KeyEventHandler(this.sgFahrzeug_KeyUp);
             // 
             // gridColumn1
             // 

@@ -412,7 +412,33 @@ namespace AsDim.Einstellungen
         }
         private void btnFahrzeugDel_Click(object sender, EventArgs e)
         {
-
+            DataRowView dRowView = (DataRowView)fahrzeugBindingSource.Current;
+            if (dRowView != null && MessageBoxEx.Show("Soll das ausgewählte Fahrzeug gelöscht werden?", Utils.SoftwareName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            {
+                AsDimDataSet.FahrzeugRow row = (AsDimDataSet.FahrzeugRow)dRowView.Row;
+                sgFahrzeug.PrimaryGrid.BeginDataUpdate();
+                try
+                {
+                    // The relations carry no constraints, so a vehicle used by saved calculations
+                    // is refused here.
+                    if (row.GetChildRows("FK_BerechnungFahrzeug_1_0").Length > 0)
+                        throw new InvalidOperationException("Das Fahrzeug wird von gespeicherten Berechnungen verwendet.");
+                    foreach (AsDimDataSet.FahrzeugGesamtgewichtRow gRow in row.GetFahrzeugGesamtgewichtRows())
+                        gRow.Delete();
+                    foreach (AsDimDataSet.FahrzeugAchseRow aRow in row.GetFahrzeugAchseRows())
+                        aRow.Delete();
+                    row.Delete();
+                    tableAdapterManager.UpdateAll(ds);
+                }
+                catch (Exception ex)
+                {
+                    ds.FahrzeugGesamtgewicht.RejectChanges();
+                    ds.FahrzeugAchse.RejectChanges();
+                    ds.Fahrzeug.RejectChanges();
+                    MessageBoxEx.Show("Fehler beim Löschen des Fahrzeugs!\r\n" + ex.Message, Utils.SoftwareName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                sgFahrzeug.PrimaryGrid.EndDataUpdate();
+            }
         }
         private void AddEditFahrzeug(int id)
         {
