@@ -15,7 +15,6 @@ using AsDim.Helpers;
 using GMap.NET;
 using GMap.NET.WindowsForms;
 using GMap.NET.WindowsForms.Markers;
-using GMap.NET.WindowsForms.ToolTips;
 
 
 namespace AsDim.Berechnung

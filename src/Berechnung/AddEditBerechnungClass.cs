@@ -10,7 +10,6 @@ using GMap.NET;
 using GMap.NET.MapProviders;
 using GMap.NET.WindowsForms;
 using GMap.NET.WindowsForms.Markers;
-using GMap.NET.WindowsForms.ToolTips;
 using GMapEnhanced;
 using System.IO;
 using DevComponents.Editors.ValueEditors;
