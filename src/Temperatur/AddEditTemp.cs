@@ -113,6 +113,8 @@ namespace AsDim.Temperatur
             // used by the profile binding.
             this.tempzoneTableAdapter.Fill(this.ds.Tempzone);
             this.tempprofilTableAdapter.Fill(this.ds.Tempprofil);
+            // Mono drops a relation DataMember set while the parent list was empty.
+            this.tempprofilBindingSource.DataMember = "FK_Tempprofil_0_0";
         }
 
         protected override void SaveData()
