@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
@@ -120,24 +121,53 @@ namespace DevComponents.DotNetBar
         public const string MessageBoxYesButton = "messageboxyesbutton";
         public const string MessageBoxNoButton = "messageboxnobutton";
         public const string MessageBoxCancelButton = "messageboxcancelbutton";
-#pragma warning disable CS0067 // subscribed by the program; the message box texts come from Windows Forms
         public static event EventHandler<LocalizeEventArgs> LocalizeString;
-#pragma warning restore CS0067
+
+        internal static string Localize(string key, string text)
+        {
+            var e = new LocalizeEventArgs { Key = key, LocalizedValue = text };
+            LocalizeString?.Invoke(null, e);
+            return e.Handled ? e.LocalizedValue : text;
+        }
     }
 
-    /// <summary>Shows a Windows Forms message box and returns its result.</summary>
+    /// <summary>A plain message box whose Yes, No and Cancel texts come from LocalizationKeys.LocalizeString.</summary>
     public static class MessageBoxEx
     {
         public static bool EnableGlass { get; set; } = true;
 
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
-            return MessageBox.Show(text, caption, buttons, icon);
+            return Show(null, text, caption, buttons, icon);
         }
 
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
-            return MessageBox.Show(owner, text, caption, buttons, icon);
+            var results = buttons == MessageBoxButtons.YesNo ? new[] { DialogResult.Yes, DialogResult.No }
+                : buttons == MessageBoxButtons.YesNoCancel ? new[] { DialogResult.Yes, DialogResult.No, DialogResult.Cancel }
+                : new[] { DialogResult.OK };
+            using (var form = new Form { Text = caption, FormBorderStyle = FormBorderStyle.FixedDialog, MaximizeBox = false, MinimizeBox = false, ShowInTaskbar = false,
+                StartPosition = FormStartPosition.CenterParent, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Padding = new Padding(12) })
+            {
+                var buttonPanel = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true };
+                foreach (DialogResult result in results.Reverse())
+                    buttonPanel.Controls.Add(new Button { DialogResult = result, Text = ButtonText(result) });
+                form.Controls.Add(new Label { Text = text, AutoSize = true, MaximumSize = new Size(480, 0), Dock = DockStyle.Fill, Padding = new Padding(0, 0, 0, 12) });
+                form.Controls.Add(buttonPanel);
+                form.AcceptButton = (IButtonControl)buttonPanel.Controls[results.Length - 1];
+                return form.ShowDialog(owner);
+            }
+        }
+
+        private static string ButtonText(DialogResult result)
+        {
+            switch (result)
+            {
+                case DialogResult.Yes: return LocalizationKeys.Localize(LocalizationKeys.MessageBoxYesButton, "Yes");
+                case DialogResult.No: return LocalizationKeys.Localize(LocalizationKeys.MessageBoxNoButton, "No");
+                case DialogResult.Cancel: return LocalizationKeys.Localize(LocalizationKeys.MessageBoxCancelButton, "Cancel");
+                default: return result.ToString();
+            }
         }
     }
 
