@@ -14,10 +14,10 @@ namespace AsDim.Properties
         [UserScopedSetting, DefaultSettingValue("False")]
         public bool BerechnungsformMaximized { get => (bool)this[nameof(BerechnungsformMaximized)]; set => this[nameof(BerechnungsformMaximized)] = value; }
 
-        [UserScopedSetting, DefaultSettingValue("1200, 800")]
+        [UserScopedSetting, DefaultSettingValue("1000, 740")]
         public Size BerechnungsformSize { get => (Size)this[nameof(BerechnungsformSize)]; set => this[nameof(BerechnungsformSize)] = value; }
 
-        [UserScopedSetting, DefaultSettingValue("20, 20")]
+        [UserScopedSetting, DefaultSettingValue("0, 0")]
         public Point BerechnungsformPosition { get => (Point)this[nameof(BerechnungsformPosition)]; set => this[nameof(BerechnungsformPosition)] = value; }
 
         [UserScopedSetting, DefaultSettingValue("60")]
