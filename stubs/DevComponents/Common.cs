@@ -147,12 +147,15 @@ namespace DevComponents.DotNetBar
                 : buttons == MessageBoxButtons.YesNoCancel ? new[] { DialogResult.Yes, DialogResult.No, DialogResult.Cancel }
                 : new[] { DialogResult.OK };
             using (var form = new Form { Text = caption, FormBorderStyle = FormBorderStyle.FixedDialog, MaximizeBox = false, MinimizeBox = false, ShowInTaskbar = false,
-                StartPosition = FormStartPosition.CenterParent, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Padding = new Padding(12) })
+                StartPosition = FormStartPosition.CenterParent })
             {
-                var buttonPanel = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true };
+                var buttonPanel = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 40, Padding = new Padding(6) };
                 foreach (DialogResult result in results.Reverse())
                     buttonPanel.Controls.Add(new Button { DialogResult = result, Text = ButtonText(result) });
-                form.Controls.Add(new Label { Text = text, AutoSize = true, MaximumSize = new Size(480, 0), Dock = DockStyle.Fill, Padding = new Padding(0, 0, 0, 12) });
+                var label = new Label { Text = text, Location = new Point(12, 12) };
+                label.Size = TextRenderer.MeasureText(text, label.Font, new Size(480, 0), TextFormatFlags.WordBreak) + new Size(10, 4);
+                form.ClientSize = new Size(Math.Max(label.Width + 24, 90 * results.Length + 24), label.Height + 24 + buttonPanel.Height);
+                form.Controls.Add(label);
                 form.Controls.Add(buttonPanel);
                 form.AcceptButton = (IButtonControl)buttonPanel.Controls[results.Length - 1];
                 return form.ShowDialog(owner);
