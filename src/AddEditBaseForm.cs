@@ -52,5 +52,18 @@ namespace AsDim
         protected virtual void SaveData()
         {
         }
+
+        /// <summary>Places a label of the dialog's input grid.</summary>
+        protected void AddLabel(string text, int x, int y)
+        {
+            Controls.Add(new DevComponents.DotNetBar.LabelX { AutoSize = true, Location = new System.Drawing.Point(x, y), Text = text });
+        }
+
+        protected void AddInput(Control input, int x, int y, int width = 80)
+        {
+            input.Location = new System.Drawing.Point(x, y);
+            input.Size = new System.Drawing.Size(width, 20);
+            Controls.Add(input);
+        }
     }
 }
