@@ -622,6 +622,9 @@ namespace AsDim.Berechnung
             if (dataRowView != null)
             {
                 var row = (AsDimDataSet.TempzoneOrtRow) dataRowView.Row;
+                // The calculation stores the chosen place.
+                if (berechnungRow != null)
+                    berechnungRow.FID_tempzone_ort = row.ID_tempzone_ort;
                 SelectTempZone(row.FID_tempzone);
 
                 // The map marker moves only when both coordinates exist, otherwise it is hidden.
