@@ -251,7 +251,7 @@ namespace AsDim
                             }
                             else
                             {
-                                BwertText = "/-";
+                                BwertText = BwertText + "/-";
                             }
                         }
                         else
@@ -366,7 +366,7 @@ namespace AsDim
                             }
                             else
                             {
-                                BwertText = "/-";
+                                BwertText = BwertText + "/-";
                             }
                         }
                         else
