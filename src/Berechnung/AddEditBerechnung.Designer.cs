@@ -273,8 +273,8 @@ namespace AsDim.Berechnung
             // Labels without a field of their own: text, left aligned in their table cell.
             DevComponents.DotNetBar.LabelX L(string text) => new DevComponents.DotNetBar.LabelX { Text = text, AutoSize = true, Anchor = AnchorStyles.Left };
             // Header strips: a PanelEx that shows its Text.
-            void Header(DevComponents.DotNetBar.PanelEx p, string text) { p.Text = text; p.Dock = DockStyle.Fill; p.Height = 24; p.Margin = new Padding(0, 3, 0, 0); p.Font = new Font(this.Font, FontStyle.Bold); }
-            // Two-column layout tables: label column sized to its text, value column taking the rest.
+            void Header(DevComponents.DotNetBar.PanelEx p, string text) { p.Text = text; p.Dock = DockStyle.Fill; p.Height = 26; p.Margin = new Padding(0, 3, 0, 0); p.Font = new Font(this.Font, FontStyle.Bold); }
+            // Column and row styles of a layout table.
             void Columns(TableLayoutPanel t, params ColumnStyle[] styles) { t.ColumnCount = styles.Length; foreach (ColumnStyle s in styles) t.ColumnStyles.Add(s); }
             void Rows(TableLayoutPanel t, params RowStyle[] styles) { t.RowCount = styles.Length; foreach (RowStyle s in styles) t.RowStyles.Add(s); }
             RowStyle Auto() => new RowStyle(SizeType.AutoSize);
@@ -285,17 +285,24 @@ namespace AsDim.Berechnung
             this.ds.DataSetName = "AsDimDataSet";
             this.berechnungBindingSource.DataMember = "Berechnung";
             this.berechnungBindingSource.DataSource = this.ds;
-            // ds.BerechnungSchicht only ever holds the layers of the open calculation (Load fills or
-            // creates just those), so the table itself is the list. Under Mono a list through the
-            // relation is rebuilt on every change of the calculation row, which re-runs the layer
-            // handlers; and a refilled list keeps position -1, which the handlers cannot read.
+            // Layers, temperatures and vehicles are bound to their tables (under Mono a list through a
+            // relation shows no values in a grid and is rebuilt on every change of the calculation).
+            // Load puts only the open calculation's layers and temperatures into ds; the vehicle
+            // list is filtered to the current calculation.
             this.berechnungSchichtBindingSource.DataMember = "BerechnungSchicht";
             this.berechnungSchichtBindingSource.DataSource = this.ds;
+            // A refilled list keeps position -1 under Mono, and the layer handlers read Current.
             this.berechnungSchichtBindingSource.ListChanged += (s, e) => { if (this.berechnungSchichtBindingSource.Position < 0 && this.berechnungSchichtBindingSource.Count > 0) this.berechnungSchichtBindingSource.Position = 0; };
-            this.berechnungFahrzeugBindingSource.DataSource = this.berechnungBindingSource;
-            this.berechnungFahrzeugBindingSource.DataMember = "FK_BerechnungFahrzeug_0_0";
-            this.berechnungTemperaturBindingSource.DataSource = this.berechnungBindingSource;
-            this.berechnungTemperaturBindingSource.DataMember = "FK_BerechnungTemperatur_0_0";
+            this.berechnungTemperaturBindingSource.DataMember = "BerechnungTemperatur";
+            this.berechnungTemperaturBindingSource.DataSource = this.ds;
+            this.berechnungFahrzeugBindingSource.DataMember = "BerechnungFahrzeug";
+            this.berechnungFahrzeugBindingSource.DataSource = this.ds;
+            this.berechnungBindingSource.CurrentChanged += (s, e) =>
+            {
+                string filter = "FID_berechnung = " + (this.berechnungBindingSource.Position < 0 ? -1 : ((System.Data.DataRowView)this.berechnungBindingSource[this.berechnungBindingSource.Position])["ID_berechnung"]);
+                if (this.berechnungFahrzeugBindingSource.Filter != filter)
+                    this.berechnungFahrzeugBindingSource.Filter = filter;
+            };
             this.tempzoneBindingSource.DataMember = "Tempzone";
             this.tempzoneBindingSource.DataSource = this.ds;
             this.tempzoneOrtBindingSource.DataMember = "TempzoneOrt";
@@ -340,14 +347,13 @@ namespace AsDim.Berechnung
             // pnlVerkehrSettingsTop: the traffic inputs on the left
             // 
             this.pnlVerkehrSettingsTop.Dock = DockStyle.Left;
-            this.pnlVerkehrSettingsTop.Width = 440;
-            this.pnlVerkehrSettingsTop.AutoScroll = true;
+            this.pnlVerkehrSettingsTop.Width = 480;
             this.pnlVerkehrSettingsTop.Padding = new Padding(3);
             this.pnlVerkehrSettingsTop.Controls.Add(this.tlpVerkehrLeft);
             this.tlpVerkehrLeft.Dock = DockStyle.Top;
             this.tlpVerkehrLeft.AutoSize = true;
             Columns(this.tlpVerkehrLeft, new ColumnStyle(SizeType.AutoSize), new ColumnStyle(SizeType.Percent, 100F));
-            Rows(this.tlpVerkehrLeft, Auto(), Auto(), Auto(), Auto(), Auto(), Auto(), Auto(), Auto(), Auto(), Auto(), Auto());
+            Rows(this.tlpVerkehrLeft, Auto(), Auto(), Auto(), Auto(), Auto(), Auto(), Auto(), Auto(), Auto(), Auto());
             Header(this.pnlVerkehrHeaderTop, "Verkehrsdaten");
             this.tlpVerkehrLeft.Controls.Add(this.pnlVerkehrHeaderTop, 0, 0);
             this.tlpVerkehrLeft.SetColumnSpan(this.pnlVerkehrHeaderTop, 2);
@@ -367,9 +373,7 @@ namespace AsDim.Berechnung
             this.tlpVerkehrLeft.Controls.Add(this.comboVerkehrAchsabstand, 1, 7);
             this.tlpVerkehrLeft.Controls.Add(this.lblReifeninnendruck, 0, 8);
             this.tlpVerkehrLeft.Controls.Add(this.diVerkehrReifeninnendruck, 1, 8);
-            this.tlpVerkehrLeft.Controls.Add(this.panelEx2, 0, 9);
-            this.tlpVerkehrLeft.SetColumnSpan(this.panelEx2, 2);
-            this.tlpVerkehrLeft.Controls.Add(this.tlpAnteilFahrzeuggruppen, 0, 10);
+            this.tlpVerkehrLeft.Controls.Add(this.tlpAnteilFahrzeuggruppen, 0, 9);
             this.tlpVerkehrLeft.SetColumnSpan(this.tlpAnteilFahrzeuggruppen, 2);
             this.comboVerkehrBemessungsstufe.Dock = DockStyle.Fill;
             this.comboVerkehrBemessungsstufe.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -412,21 +416,23 @@ namespace AsDim.Berechnung
             this.labelX3.Font = this.panelEx2.Font;
             this.labelX3.Text = "Anteil der Fahrzeuggruppen am Schwerverkehr";
             // 
-            // tlpAnteilFahrzeuggruppen: share of each axle group in percent
+            // tlpAnteilFahrzeuggruppen: share of each axle group in percent (hidden at traffic level 2)
             // 
             this.tlpAnteilFahrzeuggruppen.Dock = DockStyle.Fill;
             this.tlpAnteilFahrzeuggruppen.AutoSize = true;
             this.tlpAnteilFahrzeuggruppen.Margin = new Padding(0);
             Columns(this.tlpAnteilFahrzeuggruppen, new ColumnStyle(SizeType.AutoSize), new ColumnStyle(SizeType.Percent, 100F));
-            Rows(this.tlpAnteilFahrzeuggruppen, Auto(), Auto(), Auto(), Auto());
-            this.tlpAnteilFahrzeuggruppen.Controls.Add(L("2-Achser [%]:"), 0, 0);
-            this.tlpAnteilFahrzeuggruppen.Controls.Add(this.diAnteilFahrzeuggruppe2Achser, 1, 0);
-            this.tlpAnteilFahrzeuggruppen.Controls.Add(L("3-Achser [%]:"), 0, 1);
-            this.tlpAnteilFahrzeuggruppen.Controls.Add(this.diAnteilFahrzeuggruppe3Achser, 1, 1);
-            this.tlpAnteilFahrzeuggruppen.Controls.Add(L("4+-Achser [%]:"), 0, 2);
-            this.tlpAnteilFahrzeuggruppen.Controls.Add(this.diAnteilFahrzeuggruppe4PlusAchser, 1, 2);
-            this.tlpAnteilFahrzeuggruppen.Controls.Add(L("Summe:"), 0, 3);
-            this.tlpAnteilFahrzeuggruppen.Controls.Add(this.lblSumPercent, 1, 3);
+            Rows(this.tlpAnteilFahrzeuggruppen, Auto(), Auto(), Auto(), Auto(), Auto());
+            this.tlpAnteilFahrzeuggruppen.Controls.Add(this.panelEx2, 0, 0);
+            this.tlpAnteilFahrzeuggruppen.SetColumnSpan(this.panelEx2, 2);
+            this.tlpAnteilFahrzeuggruppen.Controls.Add(L("2-Achser [%]:"), 0, 1);
+            this.tlpAnteilFahrzeuggruppen.Controls.Add(this.diAnteilFahrzeuggruppe2Achser, 1, 1);
+            this.tlpAnteilFahrzeuggruppen.Controls.Add(L("3-Achser [%]:"), 0, 2);
+            this.tlpAnteilFahrzeuggruppen.Controls.Add(this.diAnteilFahrzeuggruppe3Achser, 1, 2);
+            this.tlpAnteilFahrzeuggruppen.Controls.Add(L("4+-Achser [%]:"), 0, 3);
+            this.tlpAnteilFahrzeuggruppen.Controls.Add(this.diAnteilFahrzeuggruppe4PlusAchser, 1, 3);
+            this.tlpAnteilFahrzeuggruppen.Controls.Add(L("Summe:"), 0, 4);
+            this.tlpAnteilFahrzeuggruppen.Controls.Add(this.lblSumPercent, 1, 4);
             this.lblSumPercent.AutoSize = true;
             this.lblSumPercent.Anchor = AnchorStyles.Left;
             // 
@@ -435,7 +441,7 @@ namespace AsDim.Berechnung
             this.tlpVerkehrRight.Dock = DockStyle.Fill;
             this.tlpVerkehrRight.Padding = new Padding(3);
             Columns(this.tlpVerkehrRight, new ColumnStyle(SizeType.Percent, 100F));
-            Rows(this.tlpVerkehrRight, new RowStyle(SizeType.Absolute, 27F), new RowStyle(SizeType.Percent, 100F), new RowStyle(SizeType.Absolute, 30F));
+            Rows(this.tlpVerkehrRight, new RowStyle(SizeType.Absolute, 30F), new RowStyle(SizeType.Percent, 100F), new RowStyle(SizeType.Absolute, 32F));
             this.tlpVerkehrRight.Controls.Add(this.pnlVerkehrFahrzeuge, 0, 0);
             this.tlpVerkehrRight.Controls.Add(this.dgvFahrzeug, 0, 1);
             this.tlpVerkehrRight.Controls.Add(this.pnlSumFahrzeugPercent, 0, 2);
@@ -478,7 +484,7 @@ namespace AsDim.Berechnung
             this.labelX1.AutoSize = true;
             this.labelX1.Location = new Point(3, 7);
             this.lblSumFahrzeugDGV.AutoSize = true;
-            this.lblSumFahrzeugDGV.Location = new Point(170, 7);
+            this.lblSumFahrzeugDGV.Location = new Point(200, 7);
 
             // ====================================== Klima ======================================
             this.tabPnlKlima.Controls.Add(this.tlpKlimaMain);
@@ -497,7 +503,7 @@ namespace AsDim.Berechnung
             this.flpKlimaModus.Controls.Add(this.comboKlimaZoneDirekt);
             this.flpKlimaModus.Controls[0].Margin = new Padding(3, 7, 3, 3);
             this.comboKlimaModus.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.comboKlimaModus.Width = 240;
+            this.comboKlimaModus.Width = 260;
             this.tbKlimaSearch.Width = 320;
             this.tbKlimaSearch.ButtonCustom.Text = "Suchen";
             this.tbKlimaSearch.ButtonCustom.Visible = true;
@@ -527,26 +533,26 @@ namespace AsDim.Berechnung
             this.pnlKlimaMap.Controls.Add(this.pnlKlimaMapLegend);
             this.map.Dock = DockStyle.Fill;
             this.pnlKlimaMapLegend.Dock = DockStyle.Top;
-            this.pnlKlimaMapLegend.Height = 32;
+            this.pnlKlimaMapLegend.Height = 34;
             this.pnlKlimaMapLegend.Controls.AddRange(new Control[] { this.lblKlimaTempZoneHeader, this.lblKlimaMapLegendColorZone1, this.lblKlimaMapLegendTempZone1,
                 this.lblKlimaMapLegendColorZone2, this.lblKlimaMapLegendTempZone2, this.sliderAlpha, this.btnKlimaCenterMap });
             this.lblKlimaTempZoneHeader.AutoSize = true;
             this.lblKlimaTempZoneHeader.Location = new Point(3, 9);
             this.lblKlimaTempZoneHeader.Text = "Ausgewählte Zone: -";
-            this.lblKlimaMapLegendColorZone1.Location = new Point(250, 9);
+            this.lblKlimaMapLegendColorZone1.Location = new Point(290, 10);
             this.lblKlimaMapLegendColorZone1.Size = new Size(14, 14);
             this.lblKlimaMapLegendTempZone1.AutoSize = true;
-            this.lblKlimaMapLegendTempZone1.Location = new Point(268, 9);
-            this.lblKlimaMapLegendColorZone2.Location = new Point(400, 9);
+            this.lblKlimaMapLegendTempZone1.Location = new Point(310, 9);
+            this.lblKlimaMapLegendColorZone2.Location = new Point(470, 10);
             this.lblKlimaMapLegendColorZone2.Size = new Size(14, 14);
             this.lblKlimaMapLegendTempZone2.AutoSize = true;
-            this.lblKlimaMapLegendTempZone2.Location = new Point(418, 9);
-            this.sliderAlpha.Location = new Point(560, 4);
-            this.sliderAlpha.Size = new Size(150, 24);
+            this.lblKlimaMapLegendTempZone2.Location = new Point(490, 9);
+            this.sliderAlpha.Location = new Point(660, 4);
+            this.sliderAlpha.Size = new Size(170, 26);
             this.sliderAlpha.Maximum = 255;
             this.sliderAlpha.Value = 120;
-            this.btnKlimaCenterMap.Location = new Point(720, 4);
-            this.btnKlimaCenterMap.Size = new Size(130, 24);
+            this.btnKlimaCenterMap.Location = new Point(840, 4);
+            this.btnKlimaCenterMap.Size = new Size(150, 26);
             this.btnKlimaCenterMap.Text = "Karte zentrieren";
             this.btnKlimaCenterMap.Click += new System.EventHandler(this.btnKlimaCenterMap_Click);
             this.pnlKlimaDGV.Dock = DockStyle.Fill;
@@ -581,7 +587,7 @@ namespace AsDim.Berechnung
             // 
             this.tlpStrukturOuter.Dock = DockStyle.Fill;
             Columns(this.tlpStrukturOuter, new ColumnStyle(SizeType.Percent, 100F));
-            Rows(this.tlpStrukturOuter, new RowStyle(SizeType.Percent, 100F), new RowStyle(SizeType.Absolute, 27F), new RowStyle(SizeType.Absolute, 175F));
+            Rows(this.tlpStrukturOuter, new RowStyle(SizeType.Percent, 100F), new RowStyle(SizeType.Absolute, 30F), new RowStyle(SizeType.Absolute, 190F));
             this.tlpStrukturOuter.Controls.Add(this.tlpStrukturMain, 0, 0);
             this.tlpStrukturOuter.Controls.Add(this.pnlStrukturEModOverviewHeader, 0, 1);
             this.tlpStrukturOuter.Controls.Add(this.dgvStrukturEModOverview, 0, 2);
@@ -590,8 +596,8 @@ namespace AsDim.Berechnung
             // 
             this.tlpStrukturMain.Dock = DockStyle.Fill;
             this.tlpStrukturMain.Margin = new Padding(0);
-            Columns(this.tlpStrukturMain, new ColumnStyle(SizeType.Absolute, 180F), new ColumnStyle(SizeType.Percent, 42F), new ColumnStyle(SizeType.Percent, 58F));
-            Rows(this.tlpStrukturMain, new RowStyle(SizeType.Absolute, 27F), new RowStyle(SizeType.Percent, 100F));
+            Columns(this.tlpStrukturMain, new ColumnStyle(SizeType.Absolute, 190F), new ColumnStyle(SizeType.Percent, 38F), new ColumnStyle(SizeType.Percent, 62F));
+            Rows(this.tlpStrukturMain, new RowStyle(SizeType.Absolute, 30F), new RowStyle(SizeType.Percent, 100F));
             this.tlpStrukturMain.Controls.Add(this.pnlStrukturSchichtheader, 0, 0);
             this.tlpStrukturMain.SetColumnSpan(this.pnlStrukturSchichtheader, 2);
             this.tlpStrukturMain.Controls.Add(this.pnlStrukturSchichtDetailHeader, 2, 0);
@@ -639,14 +645,13 @@ namespace AsDim.Berechnung
             this.pnlStrukturMain.Dock = DockStyle.Fill;
             this.pnlStrukturMain.Controls.Add(this.pnlStrukturSchichtDetails);
             this.pnlStrukturSchichtDetails.Dock = DockStyle.Fill;
-            this.pnlStrukturSchichtDetails.AutoScroll = true;
             this.pnlStrukturSchichtDetails.Controls.Add(this.tlpStrukturEStarInput);
             this.pnlStrukturSchichtDetails.Controls.Add(this.pnlStrukturEStarInput);
             this.pnlStrukturSchichtDetails.Controls.Add(this.tlpStruktur);
             this.pnlStrukturSchichtDetails.Controls.Add(this.pnlStrukturEinstellungen);
             // Layer-dependent inputs share a place: only one pair of a row is visible at a time.
             this.pnlStrukturEinstellungen.Dock = DockStyle.Top;
-            this.pnlStrukturEinstellungen.Height = 62;
+            this.pnlStrukturEinstellungen.Height = 66;
             this.pnlStrukturEinstellungen.Controls.AddRange(new Control[] { this.lblStrukturBemessungsstufe, this.comboStrukturBemessungsstufe, this.lblStrukturUKlasse1, this.comboStrukturUKlasse1,
                 this.lblStrukturUKlasse2, this.comboStrukturUKlasse2, this.lblStrukturZementstabilE, this.diStrukturZementstabilE, this.lblStrukturEpsilon6, this.diStrukturEpsilon6 });
             this.lblStrukturBemessungsstufe.Text = "Bemessungsstufe:";
@@ -657,13 +662,13 @@ namespace AsDim.Berechnung
             foreach (Control c in new Control[] { this.lblStrukturBemessungsstufe, this.lblStrukturUKlasse1, this.lblStrukturUKlasse2, this.lblStrukturZementstabilE })
             {
                 c.AutoSize = true;
-                c.Location = new Point(6, 10);
+                c.Location = new Point(6, 11);
             }
             foreach (Control c in new Control[] { this.comboStrukturBemessungsstufe, this.comboStrukturUKlasse1, this.comboStrukturUKlasse2, this.diStrukturZementstabilE })
-                c.SetBounds(233, 6, 180, 21);
+                c.SetBounds(234, 7, 230, 23);
             this.lblStrukturEpsilon6.AutoSize = true;
-            this.lblStrukturEpsilon6.Location = new Point(6, 37);
-            this.diStrukturEpsilon6.SetBounds(233, 34, 180, 21);
+            this.lblStrukturEpsilon6.Location = new Point(6, 40);
+            this.diStrukturEpsilon6.SetBounds(234, 36, 230, 23);
             this.comboStrukturBemessungsstufe.DropDownStyle = ComboBoxStyle.DropDownList;
             this.comboStrukturUKlasse1.DropDownStyle = ComboBoxStyle.DropDownList;
             this.comboStrukturUKlasse2.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -750,7 +755,7 @@ namespace AsDim.Berechnung
             this.pnlStrukturEStarInput.Dock = DockStyle.Top;
             this.tlpStrukturEStarInput.Dock = DockStyle.Top;
             this.tlpStrukturEStarInput.AutoSize = true;
-            Columns(this.tlpStrukturEStarInput, new ColumnStyle(SizeType.Absolute, 70F), new ColumnStyle(SizeType.Absolute, 140F), new ColumnStyle(SizeType.Absolute, 140F));
+            Columns(this.tlpStrukturEStarInput, new ColumnStyle(SizeType.Absolute, 80F), new ColumnStyle(SizeType.Absolute, 160F), new ColumnStyle(SizeType.Absolute, 160F));
             this.tlpStrukturEStarInput.RowCount = 13;
             this.tlpStrukturEStarInput.RowStyles.Add(Auto());
             this.labelX4.Text = "Periode";
@@ -798,8 +803,8 @@ namespace AsDim.Berechnung
             this.tlpOverviewMain.Dock = DockStyle.Fill;
             this.tlpOverviewMain.Padding = new Padding(3);
             Columns(this.tlpOverviewMain, new ColumnStyle(SizeType.Percent, 100F), new ColumnStyle(SizeType.AutoSize));
-            Rows(this.tlpOverviewMain, new RowStyle(SizeType.Absolute, 27F), Auto(), new RowStyle(SizeType.Absolute, 27F), Auto(),
-                new RowStyle(SizeType.Absolute, 27F), new RowStyle(SizeType.Percent, 100F), new RowStyle(SizeType.Absolute, 120F));
+            Rows(this.tlpOverviewMain, new RowStyle(SizeType.Absolute, 30F), Auto(), new RowStyle(SizeType.Absolute, 30F), Auto(),
+                new RowStyle(SizeType.Absolute, 30F), new RowStyle(SizeType.Percent, 100F), new RowStyle(SizeType.Absolute, 130F));
             this.tlpOverviewMain.Controls.Add(this.pnlOverviewVerkehr, 0, 0);
             this.tlpOverviewMain.SetColumnSpan(this.pnlOverviewVerkehr, 2);
             this.tlpOverviewMain.Controls.Add(this.tlpOverviewVerkehr, 0, 1);
@@ -858,7 +863,7 @@ namespace AsDim.Berechnung
             // 
             this.tlpAnteilFahrzeuggruppenOverview.Dock = DockStyle.Fill;
             this.tlpAnteilFahrzeuggruppenOverview.AutoSize = true;
-            Columns(this.tlpAnteilFahrzeuggruppenOverview, new ColumnStyle(SizeType.AutoSize), new ColumnStyle(SizeType.Absolute, 100F));
+            Columns(this.tlpAnteilFahrzeuggruppenOverview, new ColumnStyle(SizeType.AutoSize), new ColumnStyle(SizeType.Absolute, 110F));
             Rows(this.tlpAnteilFahrzeuggruppenOverview, Auto(), Auto(), Auto(), Auto(), Auto());
             this.tlpAnteilFahrzeuggruppenOverview.Controls.Add(this.labelX47, 0, 0);
             this.tlpAnteilFahrzeuggruppenOverview.SetColumnSpan(this.labelX47, 2);
@@ -952,22 +957,21 @@ namespace AsDim.Berechnung
             flpOverviewButtons.FlowDirection = FlowDirection.RightToLeft;
             flpOverviewButtons.Controls.Add(this.btnStartCalculation);
             flpOverviewButtons.Controls.Add(this.btnSaveData);
-            this.btnStartCalculation.Size = new Size(170, 30);
+            this.btnStartCalculation.Size = new Size(190, 32);
             this.btnStartCalculation.Text = "Berechnung starten";
             this.btnStartCalculation.Click += new System.EventHandler(this.btnStartCalculation_Click);
-            this.btnSaveData.Size = new Size(130, 30);
+            this.btnSaveData.Size = new Size(150, 32);
             this.btnSaveData.Text = "Speichern";
             this.btnSaveData.Click += new System.EventHandler(this.btnSaveData_Click);
             // 
             // AddEditBerechnung
             // 
-            this.AutoScaleDimensions = new SizeF(6F, 13F);
-            this.AutoScaleMode = AutoScaleMode.Font;
+            this.AutoScaleMode = AutoScaleMode.None;
             this.ClientSize = new Size(1000, 700);
             this.MinimumSize = new Size(800, 600);
             this.Controls.Add(this.tabControl);
             this.Name = "AddEditBerechnung";
-            this.StartPosition = FormStartPosition.CenterParent;
+            this.StartPosition = FormStartPosition.Manual;
             this.Load += new System.EventHandler(this.AddBerechnung_Load);
             this.FormClosing += new FormClosingEventHandler(this.AddEditBerechnung_FormClosing);
             this.FormClosed += new FormClosedEventHandler(this.AddEditBerechnung_FormClosed);
