@@ -241,6 +241,7 @@ namespace DevComponents.DotNetBar.SuperGrid
             Dgv.DataError += (s, e) => { };
             Dgv.DataBindingComplete += (s, e) => { if (InitialSelection == RelativeSelection.None) Dgv.ClearSelection(); };
             Dgv.KeyUp += (s, e) => Grid.RaiseKeyUp(e);
+            Dgv.MouseDown += (s, e) => Dgv.Focus();
             Dgv.CurrentCellChanged += (s, e) => { if (this == Grid.PrimaryGrid) Grid.ShowChildren(false); };
         }
 
