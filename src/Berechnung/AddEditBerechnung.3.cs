@@ -312,8 +312,8 @@ namespace AsDim.Berechnung
             double value;
             foreach (DataGridViewRow row in dgvFahrzeug.Rows)
             {
-                // Every frequency cell must hold a boxed double, otherwise the cast throws.
-                value = (double) row.Cells[colHaeufigkeitgruppe.Name].Value;
+                // A cleared frequency cell (null or DBNull) counts as 0.
+                value = row.Cells[colHaeufigkeitgruppe.Name].Value as double? ?? 0d;
                 sum += value;
             }
             return Math.Round(sum, 2);

@@ -563,7 +563,8 @@ namespace AsDim.Berechnung
 
         /// <summary>
         /// Rebuilds the detail panel for the current layer: everything is hidden first, then each
-        /// case shows only its own controls. Layer 6 matches no case and shows none.
+        /// case shows only its own controls and loads the layer's values into them, so that
+        /// leaving the layer writes back its own values. Layer 6 shows none.
         /// </summary>
         private void SchichtChanged()
         {
@@ -619,11 +620,13 @@ namespace AsDim.Berechnung
                         break;
                     case 4:
                         // A cement-stabilised base shows only its modulus input, and only in
-                        // Advanced mode. The mix controls are not reloaded for it.
+                        // Advanced mode.
                         if (cbZementstabilisierteTragschicht.Checked)
                         {
                             lblStrukturZementstabilE.Visible = Utils.CurrentVersionMode == AsDimVersionMode.Advanced;
                             diStrukturZementstabilE.Visible = Utils.CurrentVersionMode == AsDimVersionMode.Advanced;
+
+                            SetSchichtControlValues(row);
                         }
                         else
                         {
@@ -637,6 +640,9 @@ namespace AsDim.Berechnung
                         lblStrukturUKlasse2.Visible = true;
                         comboStrukturUKlasse2.Visible = true;
 
+                        SetSchichtControlValues(row);
+                        break;
+                    case 6:
                         SetSchichtControlValues(row);
                         break;
                 }

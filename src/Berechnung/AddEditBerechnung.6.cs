@@ -403,7 +403,8 @@ namespace AsDim.Berechnung
 
         /// <summary>
         /// Runs on the worker thread. After the calculation the loop only moves the bar from 0 to
-        /// 99, which takes about 100 × 25 ms = 2.5 s.
+        /// 99, which takes about 100 × 25 ms = 2.5 s, and stops early when the wait dialog's
+        /// cancel button was pressed.
         /// </summary>
         private void bgw_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -412,6 +413,11 @@ namespace AsDim.Berechnung
             BackgroundWorker worker = (BackgroundWorker)sender;
             for (int i = 0; i < 100; i++)
             {
+                if (worker.CancellationPending)
+                {
+                    e.Cancel = true;
+                    return;
+                }
                 worker.ReportProgress(i);
                 System.Threading.Thread.Sleep(25);
             }
@@ -423,19 +429,30 @@ namespace AsDim.Berechnung
         }
 
         /// <summary>
-        /// Any non-empty text in Result is treated as an error message, and the data is then not
-        /// saved.
+        /// An exception of the calculation, or any non-empty text in Result, is treated as an error
+        /// message, and the data is then not saved. A cancelled run saves nothing and leaves the
+        /// form open for further input.
         /// </summary>
         private void bgw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             waitDialog.Close();
             Cursor = Cursors.Default;
+            if (e.Cancelled)
+            {
+                this.Enabled = true;
+                bCallEventHandler = true;
+                return;
+            }
             string error = ""; 
-            if (e.Result != null && !String.IsNullOrEmpty(e.Result.ToString()))
+            if (e.Error != null)
+            {
+                error = e.Error.Message;
+            }
+            else if (e.Result != null && !String.IsNullOrEmpty(e.Result.ToString()))
             {
                 error = e.Result.ToString();
             }
-            // The form closes after every run, whether it succeeds or fails.
+            // The form closes after every run that is not cancelled, whether it succeeds or fails.
             SaveAndExit(error, true);
         }
 
@@ -468,12 +485,13 @@ namespace AsDim.Berechnung
                         MessageBoxEx.Show(this, "Die Berechnung wurde erfolgreich abgeschlossen!\r\nACHTUNG! In der Demo-Version werden für die zulässigen Lastwechseln unabhängig von der konkreten Eingabe nur Beispielwerte verwendet (10 % mehr als die erwarteten Lastwechsel)!", 
                             Utils.SoftwareName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
+                    this.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
                 catch (Exception ex)
                 {
                     MessageBoxEx.Show(this, "Fehler beim Speichern der Daten!\r\n" + ex.Message, Utils.SoftwareName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
                 }
-                this.DialogResult = System.Windows.Forms.DialogResult.OK;
             }
             this.Close();
         }

@@ -263,6 +263,9 @@ namespace AsDim.Tests
                 fz[col, 1].Value = 4.8;
                 fz.CurrentCell = fz[col, 2];
                 Assert.Equal(string.Format("{0:F2} %", 100.0), Text("lblSumFahrzeugDGV"));
+                fz[col, 1].Value = DBNull.Value;
+                Assert.Equal(string.Format("{0:F2} %", 95.2), Text("lblSumFahrzeugDGV"));
+                fz[col, 1].Value = 4.8;
                 Tab("tabItemBerechnung");
                 Press("btnSaveData");
             });
@@ -334,6 +337,30 @@ namespace AsDim.Tests
             DataGridView list = TestDatabase.Field<DataGridView>(main, "dgvBerechnung");
             Assert.Equal(b.N_erwartet.ToString("N0"), list.Rows[0].Cells[2].FormattedValue);
             Assert.Equal(b.N_zulaessig.ToString("N0"), list.Rows[0].Cells[3].FormattedValue);
+        }
+
+        // Job 4: a calculation that fails (a cleared frequency, the sum still 100 %) is reported
+        // as an error and nothing is saved.
+        [Fact]
+        public void StartWithAFailingCalculationReportsTheErrorAndSavesNothing()
+        {
+            Open(2);
+            DataGridView fz = F<DataGridView>("dgvFahrzeug");
+            int col = F<DataGridViewColumn>("colHaeufigkeitgruppe").Index;
+            fz[col, 0].Value = DBNull.Value;
+            fz[col, 1].Value = 17.0;
+            Tab("tabItemBerechnung");
+            List<string> texts = TestDatabase.AnswerMessageBoxes(() =>
+            {
+                F<Button>("btnStartCalculation").PerformClick();
+                for (DateTime end = DateTime.Now.AddSeconds(20); form.DialogResult == DialogResult.None && DateTime.Now < end; )
+                    Application.DoEvents();
+            }, DialogResult.OK);
+
+            Assert.StartsWith("Fehler beim Berechnen!\r\n", texts.Single());
+            Assert.Equal(DialogResult.Cancel, form.DialogResult);
+            Assert.Equal(10.2, TestDatabase.Scalar("SELECT Haeufigkeit_gruppe FROM BerechnungFahrzeug WHERE ID_berechnung_fahrzeug = 9"));
+            Assert.Equal(266139.0, TestDatabase.Scalar("SELECT N_erwartet FROM Berechnung WHERE ID_berechnung = 2"));
         }
 
         // Job 4: on bad input Berechnung starten names the first rule broken and saves nothing:
@@ -486,6 +513,16 @@ namespace AsDim.Tests
             Assert.Equal(0.2, Layer(4).nu);
             Assert.Equal("Zementstabilisierte Tragschicht", Layer(4).Bezeichnung);
             Assert.Equal(e6.Select(x => x * 2.8), EMod(Layer(5)));
+            // Leaving the cement-stabilised base or the subgrade (the grid validates the row left)
+            // writes back their own values, not those of the asphalt layer shown before.
+            foreach (int n in new[] { 4, 6 })
+            {
+                SelectLayer(3);
+                SelectLayer(n);
+                typeof(DataGridView).GetMethod("OnRowValidating", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(F<DataGridView>("dgvSchicht"), new object[] { new DataGridViewCellCancelEventArgs(0, n - 1) });
+                Assert.True(Layer(n).IsVMANull() && Layer(n).IsVFBNull(), Layer(n).Bezeichnung);
+            }
 
             cement.Checked = false;
             check(1.22);
