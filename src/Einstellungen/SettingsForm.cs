@@ -373,7 +373,7 @@ namespace AsDim.Einstellungen
                         // Only the gross-weight panel is searched. It allows multi-cell selection,
                         // while the axle panel allows no selection at all.
                         GridPanel panel = row.FindGridPanel(ds.FahrzeugGesamtgewicht.TableName);
-                        if (panel.SelectedRowCount > 0)
+                        if (panel.GetSelectedCells().Count > 0)
                         {
                             panel.CopySelectedCellsToClipboard(true, false, '\t', false, true);
                         }
@@ -458,16 +458,16 @@ namespace AsDim.Einstellungen
             // EndDataUpdate below runs after both the success message and the error message.
             sgFahrzeug.PrimaryGrid.BeginDataUpdate();
 
-            foreach (AsDimDataSet.FahrzeugRow dr in ds.Fahrzeug)
-            {
-                // The interval comes from iiAbstandQ, which has MinValue 1 and no empty state, so
-                // it cannot be empty or below 1.
-                Fahrzeug.CalculationQ.CalcQ(ds,dr, dr.g1, dr.sigma1, dr.mu1, dr.g2, dr.sigma2, dr.mu2, iiAbstandQ.Value);
-                Fahrzeug.CalculationQ.CalculateAchslast(dr, dr.Anzahl_achsen);
-            }
-
             try
             {
+                foreach (AsDimDataSet.FahrzeugRow dr in ds.Fahrzeug)
+                {
+                    // The interval comes from iiAbstandQ, which has MinValue 1 and no empty state, so
+                    // it cannot be empty or below 1.
+                    Fahrzeug.CalculationQ.CalcQ(ds,dr, dr.g1, dr.sigma1, dr.mu1, dr.g2, dr.sigma2, dr.mu2, iiAbstandQ.Value);
+                    Fahrzeug.CalculationQ.CalculateAchslast(dr, dr.Anzahl_achsen);
+                }
+
                 // This writes the Fahrzeug, FahrzeugAchse and FahrzeugGesamtgewicht changes in
                 // insert, update, delete order. All other adapters are null in the manager.
                 tableAdapterManager.UpdateAll(ds);

@@ -39,8 +39,8 @@ namespace AsDim.Fahrzeug
             }
 
             // Start is the first weight with q >= 0.01, end the next weight with q > 0.99. If q
-            // never passes 0.99, endGW stays 0, which is not a key of q.
-            int startGW = 0, endGW = 0;
+            // never passes 0.99, the range ends at the maximum weight.
+            int startGW = 0, endGW = gwAchse5kN;
             bool jgw = false;
             for (int i = 0; i < gwAchse5kN; i++)
             {

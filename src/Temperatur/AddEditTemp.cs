@@ -88,10 +88,10 @@ namespace AsDim.Temperatur
 
             //merge column headers -> temp. periode X - Y
             sg.PrimaryGrid.ColumnHeader.GroupHeaders.Add(GetNewHeader(1, 2, "16.12.-15.3."));
-            sg.PrimaryGrid.ColumnHeader.GroupHeaders.Add(GetNewHeader(3, 4, "16.12.-15.3."));
-            sg.PrimaryGrid.ColumnHeader.GroupHeaders.Add(GetNewHeader(5, 6, "16.3.-15.5."));
-            sg.PrimaryGrid.ColumnHeader.GroupHeaders.Add(GetNewHeader(7, 8, "16.5.-15.6."));
-            sg.PrimaryGrid.ColumnHeader.GroupHeaders.Add(GetNewHeader(9, 10, "16.6.-15.9."));
+            sg.PrimaryGrid.ColumnHeader.GroupHeaders.Add(GetNewHeader(3, 4, "16.3.-15.5."));
+            sg.PrimaryGrid.ColumnHeader.GroupHeaders.Add(GetNewHeader(5, 6, "16.5.-15.6."));
+            sg.PrimaryGrid.ColumnHeader.GroupHeaders.Add(GetNewHeader(7, 8, "16.6.-15.9."));
+            sg.PrimaryGrid.ColumnHeader.GroupHeaders.Add(GetNewHeader(9, 10, "16.9.-15.10."));
             sg.PrimaryGrid.ColumnHeader.GroupHeaders.Add(GetNewHeader(11, 12, "16.10.-15.12."));
             // Display index 0 is the h1 column, so this labels the group row above it.
             sg.PrimaryGrid.ColumnHeader.GroupHeaders.Add(GetNewHeader(0, 0, "Jahreszeit:"));

@@ -354,6 +354,11 @@ namespace DevComponents.DotNetBar.SuperGrid
                 .OrderBy(i => i).Select(i => (GridElement)new GridRow(this, i)).ToList();
         }
 
+        public List<GridElement> GetSelectedCells()
+        {
+            return Dgv.SelectedCells.Cast<DataGridViewCell>().Select(c => (GridElement)new GridCell(this, c.RowIndex, c.ColumnIndex)).ToList();
+        }
+
         public int SelectedRowCount => GetSelectedRows().Count;
         public void ClearSelectedRows() { Dgv.ClearSelection(); }
         public void BeginDataUpdate() { }

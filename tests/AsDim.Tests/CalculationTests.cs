@@ -51,6 +51,11 @@ namespace AsDim.Tests
             for (int i = 0; i < 4; i++)
                 Assert.Equal(expected[i], classes[i].q, 5);
             Assert.Equal(1.0, classes.Sum(x => x.q), 12);
+
+            // Weights summing to 0.9: q never passes 0.99, so the range ends at the maximum weight.
+            CalculationQ.CalcQ(ds, fz, 0.9, 1, 20, 0, 1, 0, 2);
+            Assert.Equal(Properties.Settings.Default.MaxGesamtgewicht, fz.Gewichtsbereich_ende);
+            Assert.Equal(1.0, fz.GetFahrzeugGesamtgewichtRows().Where(x => x.RowState != DataRowState.Deleted).Sum(x => x.q), 12);
         }
 
         // Axle load (a·G + b) / 2000 for each of the vehicle's axles; the loads of axles it does

@@ -131,6 +131,12 @@ namespace AsDim.Tests
             // Vehicle 1's classes with interval 5 (sample data: one per tonne).
             Assert.Equal(5L, TestDatabase.Scalar("SELECT COUNT(*) FROM FahrzeugGesamtgewicht WHERE FID_fahrzeug = 1"));
             Assert.Equal(0L, TestDatabase.Scalar("SELECT COUNT(*) FROM FahrzeugGesamtgewicht WHERE FID_fahrzeug = 1 AND Last3 IS NOT NULL"));
+
+            // A vehicle without its first weight: the error is reported and the cursor released.
+            TestDatabase.Field<AsDimDataSet>(settings, "ds").Fahrzeug[7]["g1"] = DBNull.Value;
+            messages = TestDatabase.AnswerMessageBoxes(() => TestDatabase.Click(settings, "GW berechnen"), DialogResult.OK);
+            Assert.StartsWith("Fehler beim Speichern der Daten!\r\n", messages.Single());
+            Assert.Equal(Cursors.Default, settings.Cursor);
         }
 
         // Job 8: a temperature profile value edited in the zone dialog is saved.
@@ -139,6 +145,8 @@ namespace AsDim.Tests
         {
             TestDatabase.WithDialogs(() => TestDatabase.Click(settings, "Temperaturzonen\r\nverwalten"), f =>
             {
+                Assert.Equal(new[] { "16.12.-15.3.", "16.3.-15.5.", "16.5.-15.6.", "16.6.-15.9.", "16.9.-15.10.", "16.10.-15.12.", "Jahreszeit:" },
+                    TestDatabase.Field<DevComponents.DotNetBar.SuperGrid.SuperGridControl>(f, "sg").PrimaryGrid.ColumnHeader.GroupHeaders.Select(h => h.HeaderText));
                 TestDatabase.Field<ComboBox>(f, "comboBoxEx1").SelectedIndex = 1;
                 DataGridView grid = TestDatabase.Find<DataGridView>(TestDatabase.Field<Control>(f, "sg"), x => true).First();
                 DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => (double)((DataRowView)r.DataBoundItem)["h1"] == 10);
