@@ -322,7 +322,7 @@ namespace AsDim
                                 string bitTypText = "Straßenbaubitumen";
                                 if (berechnungsSchichtRow.BitumenRow.Bitumenart == 2)
                                     bitTypText = "Polymermodifiziertes Bitumen";
-                                bitText = bitText + String.Format("{0}/{1} %", bitTypText, berechnungsSchichtRow.Vertrauensniveau_bitumen);
+                                bitText = String.Format("{0}/{1} %", bitTypText, berechnungsSchichtRow.Vertrauensniveau_bitumen);
                             }
                             else
                             {

@@ -352,6 +352,7 @@ namespace AsDim.Berechnung
                         // keeps no zone from an earlier choice.
                         berechnungRow.SetFID_tempzoneNull();
                         berechnungRow.SetFID_tempzone_ortNull();
+                        markerTempzonePos.IsVisible = false;
 
                         MessageBoxEx.Show(string.Format("Der eingegbene Ort \"{0}\" konnte keiner Temperaturzone zugewiesen werden!", query),
                             Utils.SoftwareName, MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -30,6 +30,9 @@ namespace AsDim.Controls
                 }
 
                 PenRectangle.Dispose();
+                PenRectangleSelected.Dispose();
+                SelectedSchichtFont.Dispose();
+                FontUnterbauPlanum.Dispose();
 
                 if (BrushUntergrund != null)
                     BrushUntergrund.Dispose();
@@ -301,8 +304,8 @@ namespace AsDim.Controls
                 g.FillRectangle(BrushUntergrund, rectUntergrund);
 
                 // The subsoil is always reported under the fixed key 6, and SelectedSchicht == 6
-                // highlights it.
-                dictRectangles.Add(6, rectUntergrund);
+                // highlights it. A drawn sixth layer already holds key 6; the subsoil replaces it.
+                dictRectangles[6] = rectUntergrund;
                 if (this.SelectedSchicht == 6)
                 {
                     g.DrawRectangle(PenRectangleSelected, rectUntergrund);

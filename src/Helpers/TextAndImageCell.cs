@@ -43,7 +43,7 @@ namespace AsDim.Helpers
                 if (this.imageValue != value)
                 {
                     this.imageValue = value;
-                    this.imageSize = value.Size;
+                    this.imageSize = value == null ? Size.Empty : value.Size;
                     // Left padding becomes the image width plus 5, so the text starts past the
                     // image drawn at X+2. The other sides keep the inherited padding.
                     Padding newPadding = this.InheritedStyle.Padding;

@@ -543,10 +543,14 @@ namespace AsDim.Report
                             bmp.Dispose();
                     }
                 }
-                // This restores the styles saved above. The description list keeps the report text
-                // until Utils.SetOberbauSchichtBezeichnung runs below.
+                // This restores the styles saved above and disposes the report fonts. The
+                // description list keeps the report text until Utils.SetOberbauSchichtBezeichnung
+                // runs below.
+                oberbau.FontUnterbauPlanum.Dispose();
                 oberbau.FontUnterbauPlanum = unlayerFont;
+                var reportFont = oberbau.Font;
                 oberbau.Font = buLayerFont;
+                reportFont.Dispose();
                 oberbau.BackColor = buBackColor;
                 oberbau.Padding = buPadding;
                 oberbau.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
@@ -1217,6 +1221,8 @@ namespace AsDim.Report
                         "Fehler bei PDF-Erstellung:\r\n" + ex.Message, Utils.SoftwareName,
                         System.Windows.Forms.MessageBoxButtons.OK,
                         System.Windows.Forms.MessageBoxIcon.Error);
+                    // Nothing is watermarked, saved or opened after a failed rendering.
+                    return;
                 }
 
                 // DEMO-Version Wasserzeichen drucken
@@ -1288,7 +1294,7 @@ namespace AsDim.Report
                 }
 
                 // The form closes whether or not saving succeeded; only cancelling the file dialog
-                // keeps it open.
+                // or a failed rendering keeps it open.
                 Close();
             }
         }
