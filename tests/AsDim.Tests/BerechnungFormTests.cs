@@ -135,7 +135,7 @@ namespace AsDim.Tests
             return ds;
         }
 
-        // Job 2: Neu - traffic level 1 with shares and factors, a searched place, thicknesses and
+        // Neu - traffic level 1 with shares and factors, a searched place, thicknesses and
         // mix values of the asphalt layers (E-moduli computed for all layers), the overview;
         // Speichern stores the calculation with its layers, temperatures, vehicles (frequencies
         // from the shares) and axles, and the list shows it.
@@ -198,7 +198,7 @@ namespace AsDim.Tests
             Assert.Equal(28, vehicles.Sum(x => x.GetBerechnungFahrzeugAchseRows().Length));
         }
 
-        // Job 2, climate: a searched place selects the zone it lies in, a place not found is
+        // Climate: a searched place selects the zone it lies in, a place not found is
         // reported, a zone picked directly is selected; each writes the zone's profile
         // temperatures at the layer depths (4, 12, 26 cm) into every period.
         [Fact]
@@ -242,7 +242,7 @@ namespace AsDim.Tests
             Assert.Equal(2L, Row.FID_tempzone);
         }
 
-        // Job 3: Bearbeiten shows the saved calculation (traffic level 2: frequencies typed in
+        // Bearbeiten shows the saved calculation (traffic level 2: frequencies typed in
         // the grid); the changes are saved into the same rows.
         [Fact]
         public void EditedCalculationIsSavedInPlace()
@@ -279,7 +279,7 @@ namespace AsDim.Tests
             Assert.Equal(12L, TestDatabase.Scalar("SELECT COUNT(*) FROM BerechnungTemperatur WHERE FID_berechnung = 2"));
         }
 
-        // Job 3: Kopieren saves a new calculation whose layers, temperatures, vehicles and axles
+        // Kopieren saves a new calculation whose layers, temperatures, vehicles and axles
         // are new rows with the original's values; the original keeps its rows.
         [Fact]
         public void CopyGetsNewRowsWithTheOriginalsValues()
@@ -314,7 +314,7 @@ namespace AsDim.Tests
             Assert.Equal(3, TestDatabase.Field<DataGridView>(main, "dgvBerechnung").Rows.Count);
         }
 
-        // Job 4: Berechnung starten on good input computes the design check, saves it, reports
+        // Berechnung starten on good input computes the design check, saves it, reports
         // success with the demo note and the main window's list shows the numbers.
         [Fact]
         public void StartOnGoodInputComputesSavesAndListsTheResult()
@@ -339,7 +339,7 @@ namespace AsDim.Tests
             Assert.Equal(b.N_zulaessig.ToString("N0"), list.Rows[0].Cells[3].FormattedValue);
         }
 
-        // Job 4: a calculation that fails (a cleared frequency, the sum still 100 %) is reported
+        // A calculation that fails (a cleared frequency, the sum still 100 %) is reported
         // as an error and nothing is saved.
         [Fact]
         public void StartWithAFailingCalculationReportsTheErrorAndSavesNothing()
@@ -363,7 +363,7 @@ namespace AsDim.Tests
             Assert.Equal(266139.0, TestDatabase.Scalar("SELECT N_erwartet FROM Berechnung WHERE ID_berechnung = 2"));
         }
 
-        // Job 4: on bad input Berechnung starten names the first rule broken and saves nothing:
+        // On bad input Berechnung starten names the first rule broken and saves nothing:
         // one harmless mistake after another, each caught before the ones made earlier.
         [Fact]
         public void StartOnBadInputNamesTheBrokenRuleAndSavesNothing()
@@ -392,7 +392,7 @@ namespace AsDim.Tests
             Assert.Equal(30.0, TestDatabase.Scalar("SELECT Schichthoehe FROM BerechnungSchicht WHERE ID_berechnung_schicht = 5"));
         }
 
-        // Job 5: this edition offers traffic levels 1 and 2, neither with the vehicle button
+        // This edition offers traffic levels 1 and 2, neither with the vehicle button
         // column; level 3 (advanced mode) shows it and its button opens the vehicle's parameters.
         [Fact]
         public void OnlyTrafficLevelThreeOpensTheVehicleParameters()

@@ -133,7 +133,7 @@ namespace AsDim.Tests
             Assert.Equal(lebensdauer, row.TechnischeLebensdauer, 5);
         }
 
-        // Job 5's dialog: OK puts the per-vehicle weight mix and axle parameters into the
+        // The traffic level 3 vehicle dialog: OK puts the weight mix and axle parameters into the
         // calculation's rows in the data set (saved later with the calculation).
         [Fact]
         public void VehicleParametersOfACalculationAreTakenOnOK()

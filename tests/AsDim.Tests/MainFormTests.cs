@@ -8,7 +8,7 @@ namespace AsDim.Tests
 {
     public class MainFormTests
     {
-        // Job 1: the start builds AsDim.db from the script, lists the saved calculations and draws
+        // The start builds AsDim.db from the script, lists the saved calculations and draws
         // the layers (thickness, name, U-class texture) of the selected one.
         [Fact]
         public void StartListsSavedCalculationsAndShowsTheSelectedOnesLayers()

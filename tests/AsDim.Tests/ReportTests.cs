@@ -9,7 +9,7 @@ namespace AsDim.Tests
 {
     public class ReportTests
     {
-        // Job 6: Bericht opens the project data dialog; OK asks for the file and writes the PDF:
+        // Bericht opens the project data dialog; OK asks for the file and writes the PDF:
         // two pages with the project data, the result and its icon, the version footer and the
         // DEMOVERSION watermark on each page; the project data are saved.
         [Fact]

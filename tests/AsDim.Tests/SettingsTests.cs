@@ -45,7 +45,7 @@ namespace AsDim.Tests
             return box?.Controls.OfType<DataGridView>().Single();
         }
 
-        // Job 7: the list shows each vehicle's axles and weight classes (not its calculations);
+        // The list shows each vehicle's axles and weight classes (not its calculations);
         // Ctrl+C copies the selected weight classes with their headers.
         [Fact]
         public void VehicleListShowsAxlesAndWeightClassesAndCtrlCCopiesSelectedClasses()
@@ -67,7 +67,7 @@ namespace AsDim.Tests
             Assert.Equal("Gesamtgewicht [kN]\tLast Achse 3\r\n9\t" + 1.325.ToString("N4") + "\r\n10\t", Clipboard.GetText());
         }
 
-        // Job 7: a vehicle is added with its axles, edited down to two axles and deleted, each
+        // A vehicle is added with its axles, edited down to two axles and deleted, each
         // step saved to the database.
         [Fact]
         public void VehicleIsAddedEditedAndDeletedInTheDatabase()
@@ -106,7 +106,7 @@ namespace AsDim.Tests
             Assert.Equal(0L, TestDatabase.Scalar("SELECT COUNT(*) FROM FahrzeugAchse WHERE FID_fahrzeug = @p0", id));
         }
 
-        // Job 7: a vehicle used by saved calculations is not deleted; the user is told why.
+        // A vehicle used by saved calculations is not deleted; the user is told why.
         [Fact]
         public void VehicleUsedByCalculationsIsNotDeleted()
         {
@@ -118,7 +118,7 @@ namespace AsDim.Tests
             Assert.Equal(8, fahrzeuge.Rows.Count);
         }
 
-        // Job 7: "GW berechnen" rebuilds every vehicle's weight classes with the chosen interval
+        // "GW berechnen" rebuilds every vehicle's weight classes with the chosen interval
         // and saves them.
         [Fact]
         public void WeightDistributionOfAllVehiclesIsComputedAndSaved()
@@ -139,7 +139,7 @@ namespace AsDim.Tests
             Assert.Equal(Cursors.Default, settings.Cursor);
         }
 
-        // Job 8: a temperature profile value edited in the zone dialog is saved.
+        // A temperature profile value edited in the zone dialog is saved.
         [Fact]
         public void TemperatureProfileEditIsSaved()
         {
@@ -159,7 +159,7 @@ namespace AsDim.Tests
             Assert.Equal(8.2, TestDatabase.Scalar("SELECT Bemessungstemperatur5 FROM Tempprofil WHERE FID_tempzone = 1 AND h1 = 10"));
         }
 
-        // Job 9: the constants edited in the parameter dialog are saved.
+        // The constants edited in the parameter dialog are saved.
         [Fact]
         public void ParametersAreSaved()
         {
