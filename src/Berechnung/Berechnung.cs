@@ -10,7 +10,7 @@ namespace AsDim.Berechnung
     {
         internal static void CalculateBemessungsnachweis(AsDimDataSet.BerechnungRow berechnungRow)
         {
-            int maxGesamtgewicht = global::AsDim.Properties.Settings.Default.MaxGesamtgewicht;
+            int maxGesamtgewicht = Properties.Settings.Default.MaxGesamtgewicht;
             double summe = 0;
             foreach (AsDimDataSet.BerechnungFahrzeugRow fzRow in berechnungRow.GetBerechnungFahrzeugRows())
             {

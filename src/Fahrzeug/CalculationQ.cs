@@ -22,13 +22,13 @@ namespace AsDim.Fahrzeug
                 row.Delete();
             }
 
-            int gwAchse5kN = global::AsDim.Properties.Settings.Default.MaxGesamtgewicht;
-            double[] normalverteilung1 = new double[gwAchse5kN];
-            double[] normalverteilung2 = new double[gwAchse5kN];
+            int maxGesamtgewicht = Properties.Settings.Default.MaxGesamtgewicht;
+            double[] normalverteilung1 = new double[maxGesamtgewicht];
+            double[] normalverteilung2 = new double[maxGesamtgewicht];
             // Keys run from 1 to MaxGesamtgewicht; index i holds i + 1 tonnes.
-            Dictionary<int, double> q = new Dictionary<int, double>(gwAchse5kN);
+            Dictionary<int, double> q = new Dictionary<int, double>(maxGesamtgewicht);
 
-            for (int i = 0; i < gwAchse5kN; i++)
+            for (int i = 0; i < maxGesamtgewicht; i++)
             {
                 int gesamtgewicht_in_t = i + 1;
                 normalverteilung1[i] = Utils.Normalverteilung(gesamtgewicht_in_t, mu1, sigma1, true);
@@ -40,18 +40,18 @@ namespace AsDim.Fahrzeug
 
             // Start is the first weight with q >= 0.01, end the next weight with q > 0.99. If q
             // never passes 0.99, the range ends at the maximum weight.
-            int startGW = 0, endGW = gwAchse5kN;
-            bool jgw = false;
-            for (int i = 0; i < gwAchse5kN; i++)
+            int startGW = 0, endGW = maxGesamtgewicht;
+            bool startGWGefunden = false;
+            for (int i = 0; i < maxGesamtgewicht; i++)
             {
                 int gesamtgewicht_in_t = i + 1;
                 double summe = q[gesamtgewicht_in_t];
-                if (!jgw)
+                if (!startGWGefunden)
                 {
                     if (summe >= 0.01)
                     {
                         startGW = gesamtgewicht_in_t;
-                        jgw = true;
+                        startGWGefunden = true;
                     }
                 }
                 else if (1 - summe < 0.01)
@@ -127,22 +127,22 @@ namespace AsDim.Fahrzeug
         {
             AsDimDataSet.FahrzeugAchseRow[] achsenRow = fahrzeugRow.GetFahrzeugAchseRows();
             // Single throws unless exactly one non-deleted axle has this number.
-            AsDimDataSet.FahrzeugAchseRow p1Row = achsenRow.Single(x => x.RowState != System.Data.DataRowState.Deleted && x.Nummer == 1);
-            AsDimDataSet.FahrzeugAchseRow p2Row = achsenRow.Single(x => x.RowState != System.Data.DataRowState.Deleted && x.Nummer == 2);
+            AsDimDataSet.FahrzeugAchseRow p1Row = achsenRow.Single(x => x.RowState != DataRowState.Deleted && x.Nummer == 1);
+            AsDimDataSet.FahrzeugAchseRow p2Row = achsenRow.Single(x => x.RowState != DataRowState.Deleted && x.Nummer == 2);
             AsDimDataSet.FahrzeugAchseRow p3Row = null;
             AsDimDataSet.FahrzeugAchseRow p4Row = null;
             AsDimDataSet.FahrzeugAchseRow p5Row = null;
             if (numAchsen > 2)
             {
-                p3Row = achsenRow.Single(x => x.RowState != System.Data.DataRowState.Deleted && x.Nummer == 3);
+                p3Row = achsenRow.Single(x => x.RowState != DataRowState.Deleted && x.Nummer == 3);
             }
             if (numAchsen > 3)
             {
-                p4Row = achsenRow.Single(x => x.RowState != System.Data.DataRowState.Deleted && x.Nummer == 4);
+                p4Row = achsenRow.Single(x => x.RowState != DataRowState.Deleted && x.Nummer == 4);
             }
             if (numAchsen > 4)
             {
-                p5Row = achsenRow.Single(x => x.RowState != System.Data.DataRowState.Deleted && x.Nummer == 5);
+                p5Row = achsenRow.Single(x => x.RowState != DataRowState.Deleted && x.Nummer == 5);
             }
 
             var gewichte = fahrzeugRow.GetFahrzeugGesamtgewichtRows().Where(x => x.RowState != DataRowState.Deleted);
