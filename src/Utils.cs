@@ -79,27 +79,27 @@ namespace AsDim
             {
                 // The colour goes on the row's default style, so every cell of the vehicle row is
                 // tinted, not only this cell.
-                DataGridViewRow currNode = sndr.Rows[e.RowIndex];
+                DataGridViewRow currRow = sndr.Rows[e.RowIndex];
 
                 // The grid must be bound to a view of BerechnungFahrzeug rows, otherwise this cast
                 // throws.
-                AsDimDataSet.BerechnungFahrzeugRow berechnungFZg = (AsDimDataSet.BerechnungFahrzeugRow)((DataRowView)currNode.DataBoundItem).Row;
+                AsDimDataSet.BerechnungFahrzeugRow berechnungFZg = (AsDimDataSet.BerechnungFahrzeugRow)((DataRowView)currRow.DataBoundItem).Row;
 
                 int achsen = berechnungFZg.FahrzeugRow.Anzahl_achsen;
 
                 switch (achsen)
                 {
                     case 2:
-                        currNode.DefaultCellStyle.BackColor = colorGruppe2Achser;
+                        currRow.DefaultCellStyle.BackColor = colorGruppe2Achser;
                         e.Value = "2-Achser";
                         break;
                     case 3:
-                        currNode.DefaultCellStyle.BackColor = colorGruppe3Achser;
+                        currRow.DefaultCellStyle.BackColor = colorGruppe3Achser;
                         e.Value = "3-Achser";
                         break;
                     case 4:
                     case 5:
-                        currNode.DefaultCellStyle.BackColor = colorGruppe4Achser;
+                        currRow.DefaultCellStyle.BackColor = colorGruppe4Achser;
                         e.Value = "4+-Achser";
                         break;
                 }
@@ -540,17 +540,17 @@ namespace AsDim
         /// </summary>
         internal static double Normalverteilung(double x, double mu, double sigma, bool cumulate)
         {
-            double left = 0;
+            double result = 0;
             if (!cumulate)
-                left = 1 / (sigma * Math.Sqrt(2 * Math.PI)) * Math.Exp(-0.5 * ((x - mu) / sigma) * ((x - mu) / sigma));
+                result = 1 / (sigma * Math.Sqrt(2 * Math.PI)) * Math.Exp(-0.5 * ((x - mu) / sigma) * ((x - mu) / sigma));
             else
             {
                 // sqrt(2·sigma²) equals |sigma|·√2, the scaling that turns the distribution
                 // function into ½(1 + erf(z)).
                 double z = (x - mu) / Math.Sqrt(2 * (sigma * sigma));
-                left = 0.5 * (1 + ErrorFunction(z));
+                result = 0.5 * (1 + ErrorFunction(z));
             }
-            return left;
+            return result;
         }
 
         private static double ErrorFunction(double z)
@@ -656,7 +656,7 @@ namespace AsDim
             // so the source ID is copied. With autoIDs true and an auto-increment key, the fresh
             // ID is saved now, because the copy loop overwrites the key with the source ID, and it
             // is put back afterwards. In that case the key must be Int64.
-            bool moveID = newRowtable.PrimaryKey.Single().AutoIncrement ? autoIDs : false;
+            bool moveID = newRowtable.PrimaryKey.Single().AutoIncrement && autoIDs;
             Int64 newID = -1;
             if (moveID)
                 newID = newRow.Field<Int64>(newRowtable.PrimaryKey.Single());

@@ -210,7 +210,7 @@ namespace AsDim.Controls
 
             bool hasUntergrund = true;
             double bodenHoehe = TotalHeight;
-            double schichtDickeSum = LstSchichtDicke.Sum(x => x);
+            double schichtDickeSum = LstSchichtDicke.Sum();
 
             // When the layers are thicker than TotalHeight, the scale follows the layer sum and no
             // subsoil zone is left.
@@ -236,10 +236,9 @@ namespace AsDim.Controls
 
             int ypos = rect.Top;
             int schichtIndex = 0;
-            foreach (var val in LstSchichtDicke)
+            foreach (double schichtDicke in LstSchichtDicke)
             {
-                double val_dbl = val;
-                if (val_dbl == 0)
+                if (schichtDicke == 0)
                 {
                     //Planumsschutzschicht nicht zeichnen, daher auch index-order back update
                     schichtIndex++;
@@ -248,7 +247,7 @@ namespace AsDim.Controls
 
                 // Ceiling keeps thin layers at least one pixel high, but each layer can gain up to
                 // a pixel. Three layers of 10 at a ratio of 3.33 give 34 px each, 102 px in total.
-                int h = (int)Math.Ceiling(val_dbl * ratio);
+                int h = (int)Math.Ceiling(schichtDicke * ratio);
                 Rectangle rectSchicht = new Rectangle(rect.Left, ypos, rect.Width, h);
                 // Keys are 1-based list positions, not draw order: zero-thickness layers are
                 // skipped but still advance schichtIndex, so a click on the third list entry
@@ -261,7 +260,7 @@ namespace AsDim.Controls
                 }
 
                 int ypos_label = ypos + rectSchicht.Height / 2;
-                string schichtDickeText = val_dbl.ToString("0.0") + " " + Einheit;
+                string schichtDickeText = schichtDicke.ToString("0.0") + " " + Einheit;
                 if (SelectedSchicht == (schichtIndex + 1))
                 {
                     g.DrawRectangle(PenRectangleSelected, rectSchicht);

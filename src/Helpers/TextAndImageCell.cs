@@ -46,11 +46,11 @@ namespace AsDim.Helpers
                     this.imageSize = value == null ? Size.Empty : value.Size;
                     // Left padding becomes the image width plus 5, so the text starts past the
                     // image drawn at X+2. The other sides keep the inherited padding.
-                    Padding newPadding = this.InheritedStyle.Padding;
+                    Padding inheritedPadding = this.InheritedStyle.Padding;
                     this.Style.Padding = new Padding(this.imageSize.Width + 5,
-                        newPadding.Top,
-                        newPadding.Right,
-                        newPadding.Bottom);
+                        inheritedPadding.Top,
+                        inheritedPadding.Right,
+                        inheritedPadding.Bottom);
                 }
             }
         }

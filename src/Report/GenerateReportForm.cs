@@ -494,8 +494,7 @@ namespace AsDim.Report
                 // restored to fixed values (FixedSingle, Fill) rather than saved ones. Docking to
                 // Fill is what brings the size back after the fixed 1200×780.
                 var buLayerFont = oberbau.Font;
-                var unlayerFont = oberbau.FontUnterbauPlanum;
-                var buSize = oberbau.Size;
+                var buFontUnterbauPlanum = oberbau.FontUnterbauPlanum;
                 var buBackColor = oberbau.BackColor;
                 var buPadding = oberbau.Padding;
                 // The description list is replaced with report text, one entry per layer in
@@ -524,30 +523,21 @@ namespace AsDim.Report
                 byte[] array = null;
                 using (var bmp = new System.Drawing.Bitmap(oberbau.Width, oberbau.Height))
                 {
-                    MigraDoc.DocumentObjectModel.Shapes.Image image;
-                    try
-                    {
-                        oberbau.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, bmp.Width, bmp.Height));
-                        array = (byte[])converter.ConvertTo(bmp, typeof(byte[]));
-                        // The bitmap is 1200×780 px with a locked aspect ratio. A 95 mm height
-                        // therefore gives about 146 mm width (95 × 1200 / 780), which fits the 170
-                        // mm column and the 100 mm row set above.
-                        image = new MigraDoc.DocumentObjectModel.Shapes.Image { Source = ImageSource.FromBinary(GetMigraDocFilenameFromByteArray(array), () => array) };
-                        image.LockAspectRatio = true;
-                        image.Height = MigraDoc.DocumentObjectModel.Unit.FromMillimeter(95);
-                        table[1, 0].AddParagraph().Add(image);
-                    }
-                    finally
-                    {
-                        if (bmp != null)
-                            bmp.Dispose();
-                    }
+                    oberbau.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, bmp.Width, bmp.Height));
+                    array = (byte[])converter.ConvertTo(bmp, typeof(byte[]));
+                    // The bitmap is 1200×780 px with a locked aspect ratio. A 95 mm height
+                    // therefore gives about 146 mm width (95 × 1200 / 780), which fits the 170
+                    // mm column and the 100 mm row set above.
+                    var image = new MigraDoc.DocumentObjectModel.Shapes.Image { Source = ImageSource.FromBinary(GetMigraDocFilenameFromByteArray(array), () => array) };
+                    image.LockAspectRatio = true;
+                    image.Height = MigraDoc.DocumentObjectModel.Unit.FromMillimeter(95);
+                    table[1, 0].AddParagraph().Add(image);
                 }
                 // This restores the styles saved above and disposes the report fonts. The
                 // description list keeps the report text until Utils.SetOberbauSchichtBezeichnung
                 // runs below.
                 oberbau.FontUnterbauPlanum.Dispose();
-                oberbau.FontUnterbauPlanum = unlayerFont;
+                oberbau.FontUnterbauPlanum = buFontUnterbauPlanum;
                 var reportFont = oberbau.Font;
                 oberbau.Font = buLayerFont;
                 reportFont.Dispose();
@@ -765,7 +755,7 @@ namespace AsDim.Report
                 table[6, 5].Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Right;
                 // Vehicle group shares are printed only for traffic stage 1; other stages show "-"
                 // in all three rows.
-                if (berechnungRow.Bemessungsstufe_verkehr == 1)
+                if (berechnungRow.Bemessungsstufe_verkehr == (int)BerechnungsglobalData.Bemessungsstufen.Stufe1)
                 {
                     table[4, 5].AddParagraph(
                         String.Format("{0:F2} %", berechnungRow.Anteil_Fahrzeuggruppe2Achser));
@@ -990,11 +980,11 @@ namespace AsDim.Report
                     {
                         if (schicht.Bemessungstufe == 1)
                         {
-                            value = String.Format("Modellasphalt");
+                            value = "Modellasphalt";
                         }
                         else if (schicht.Bemessungstufe == 3)
                         {
-                            value = String.Format("GVO-Prüfungen");
+                            value = "GVO-Prüfungen";
                         }
                     }
                     else if (schicht.Schichtnummer == 5 || !berechnungRow.Zementstabilisiert)
