@@ -21,9 +21,9 @@ namespace AsDim.Einstellungen
             InitializeComponent();
 
             // update of tableadapters' connectionstrings
-            fahrzeugTableAdapter.Connection.ConnectionString = global::AsDim.Utils.AsDimConnString;
-            fahrzeugAchseTableAdapter.Connection.ConnectionString = global::AsDim.Utils.AsDimConnString;
-            fahrzeugGesamtgewichtTableAdapter.Connection.ConnectionString = global::AsDim.Utils.AsDimConnString;
+            fahrzeugTableAdapter.Connection.ConnectionString = Utils.AsDimConnString;
+            fahrzeugAchseTableAdapter.Connection.ConnectionString = Utils.AsDimConnString;
+            fahrzeugGesamtgewichtTableAdapter.Connection.ConnectionString = Utils.AsDimConnString;
 
             ds = _ds;
 
@@ -126,14 +126,14 @@ namespace AsDim.Einstellungen
                     switch (anzahl_achsen)
                     {
                         case 2:
-                            e.Style.Background.Color1 = global::AsDim.Utils.colorGruppe2Achser;
+                            e.Style.Background.Color1 = Utils.colorGruppe2Achser;
                             break;
                         case 3:
-                            e.Style.Background.Color1 = global::AsDim.Utils.colorGruppe3Achser;
+                            e.Style.Background.Color1 = Utils.colorGruppe3Achser;
                             break;
                         case 4:
                         case 5:
-                            e.Style.Background.Color1 = global::AsDim.Utils.colorGruppe4Achser;
+                            e.Style.Background.Color1 = Utils.colorGruppe4Achser;
                             break;
                         default:
                             break;
@@ -159,14 +159,14 @@ namespace AsDim.Einstellungen
                     switch (anzahl_achsen)
                     {
                         case 2:
-                            e.Style.Background.Color1 = global::AsDim.Utils.colorGruppe2Achser;
+                            e.Style.Background.Color1 = Utils.colorGruppe2Achser;
                             break;
                         case 3:
-                            e.Style.Background.Color1 = global::AsDim.Utils.colorGruppe3Achser;
+                            e.Style.Background.Color1 = Utils.colorGruppe3Achser;
                             break;
                         case 4:
                         case 5:
-                            e.Style.Background.Color1 = global::AsDim.Utils.colorGruppe4Achser;
+                            e.Style.Background.Color1 = Utils.colorGruppe4Achser;
                             break;
                         default:
                             break;
@@ -191,7 +191,7 @@ namespace AsDim.Einstellungen
                     AsDimDataSet.FahrzeugRow fahrzeugRow = (AsDimDataSet.FahrzeugRow)dataRowView.Row;
                     int anzahl_achsen = fahrzeugRow.GetFahrzeugAchseRows().Length;
                     string drawtext = anzahl_achsen.ToString();
-                    CellVisualStyle CellStyle = (CellVisualStyle)e.GridCell.GetEffectiveStyle();
+                    CellVisualStyle CellStyle = e.GridCell.GetEffectiveStyle();
                     TextFormatFlags format = TextFormatFlags.VerticalCenter;
                     TextRenderer.DrawText(e.Graphics, drawtext, CellStyle.Font, e.Bounds, CellStyle.TextColor, format);
                     e.Cancel = true;
@@ -257,22 +257,22 @@ namespace AsDim.Einstellungen
                 // These casts assume the generated columns got double editors; any other editor
                 // type throws InvalidCastException. "N4" shows four decimals with group
                 // separators, e.g. 1234.5 as 1,234.5000 in an English culture.
-                GridDoubleInputEditControl cell = (GridDoubleInputEditControl)col.RenderControl;
-                cell.DisplayFormat = "N4";
+                GridDoubleInputEditControl cellEdit = (GridDoubleInputEditControl)col.RenderControl;
+                cellEdit.DisplayFormat = "N4";
 
                 col = e.GridPanel.Columns[ds.FahrzeugAchse.bColumn.ColumnName];
-                cell = (GridDoubleInputEditControl)col.RenderControl;
-                cell.DisplayFormat = "N4";
+                cellEdit = (GridDoubleInputEditControl)col.RenderControl;
+                cellEdit.DisplayFormat = "N4";
 
                 col = e.GridPanel.Columns[ds.FahrzeugAchse.Achspos_minColumn.ColumnName];
-                cell = (GridDoubleInputEditControl)col.RenderControl;
+                cellEdit = (GridDoubleInputEditControl)col.RenderControl;
                 // "0.##" shows at most two decimals and drops trailing zeros: 1.250 becomes "1.25"
                 // and 3.0 becomes "3".
-                cell.DisplayFormat = "0.##";
+                cellEdit.DisplayFormat = "0.##";
 
                 col = e.GridPanel.Columns[ds.FahrzeugAchse.Achspos_maxColumn.ColumnName];
-                cell = (GridDoubleInputEditControl)col.RenderControl;
-                cell.DisplayFormat = "0.##";
+                cellEdit = (GridDoubleInputEditControl)col.RenderControl;
+                cellEdit.DisplayFormat = "0.##";
             }
             else if (e.GridPanel.Name == ds.FahrzeugGesamtgewicht.TableName)
             {
@@ -330,33 +330,33 @@ namespace AsDim.Einstellungen
 
                 // columns format
                 GridColumn col = e.GridPanel.Columns[ds.FahrzeugGesamtgewicht.qColumn.ColumnName];
-                GridDoubleInputEditControl cell = (GridDoubleInputEditControl)col.RenderControl;
-                cell.DisplayFormat = "N4";
+                GridDoubleInputEditControl cellEdit = (GridDoubleInputEditControl)col.RenderControl;
+                cellEdit.DisplayFormat = "N4";
 
                 col = e.GridPanel.Columns[ds.FahrzeugGesamtgewicht.Last1Column.ColumnName];
-                cell = (GridDoubleInputEditControl)col.RenderControl;
-                cell.DisplayFormat = "N4";
+                cellEdit = (GridDoubleInputEditControl)col.RenderControl;
+                cellEdit.DisplayFormat = "N4";
 
                 col = e.GridPanel.Columns[ds.FahrzeugGesamtgewicht.Last2Column.ColumnName];
-                cell = (GridDoubleInputEditControl)col.RenderControl;
-                cell.DisplayFormat = "N4";
+                cellEdit = (GridDoubleInputEditControl)col.RenderControl;
+                cellEdit.DisplayFormat = "N4";
 
                 col = e.GridPanel.Columns[ds.FahrzeugGesamtgewicht.Last3Column.ColumnName];
                 // Loads for axles 3 to 5 may be null; they are shown as "-" instead of an empty
                 // cell.
                 col.NullString = "-";
-                cell = (GridDoubleInputEditControl)col.RenderControl;
-                cell.DisplayFormat = "N4";
+                cellEdit = (GridDoubleInputEditControl)col.RenderControl;
+                cellEdit.DisplayFormat = "N4";
 
                 col = e.GridPanel.Columns[ds.FahrzeugGesamtgewicht.Last4Column.ColumnName];
                 col.NullString = "-";
-                cell = (GridDoubleInputEditControl)col.RenderControl;
-                cell.DisplayFormat = "N4";
+                cellEdit = (GridDoubleInputEditControl)col.RenderControl;
+                cellEdit.DisplayFormat = "N4";
 
                 col = e.GridPanel.Columns[ds.FahrzeugGesamtgewicht.Last5Column.ColumnName];
                 col.NullString = "-";
-                cell = (GridDoubleInputEditControl)col.RenderControl;
-                cell.DisplayFormat = "N4";
+                cellEdit = (GridDoubleInputEditControl)col.RenderControl;
+                cellEdit.DisplayFormat = "N4";
             }
         }
         private void sgFahrzeug_KeyUp(object sender, KeyEventArgs e)

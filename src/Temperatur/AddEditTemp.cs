@@ -99,12 +99,12 @@ namespace AsDim.Temperatur
 
         private ColumnGroupHeader GetNewHeader(int start, int end, string text)
         {
-            ColumnGroupHeader row = new ColumnGroupHeader();
-            row.HeaderText = text;
-            row.MinRowHeight = 36;
-            row.StartDisplayIndex = start;
-            row.EndDisplayIndex = end;
-            return row;
+            ColumnGroupHeader header = new ColumnGroupHeader();
+            header.HeaderText = text;
+            header.MinRowHeight = 36;
+            header.StartDisplayIndex = start;
+            header.EndDisplayIndex = end;
+            return header;
         }
 
         private void AddEditTemp_Load(object sender, EventArgs e)
