@@ -82,7 +82,7 @@ namespace AsDim.Berechnung
                 berechnungRow.Temperaturmodus = (int)KlimaModus.FreeEntry;
                 berechnungRow.FID_tempzone = 2;
                 berechnungRow.SetFID_tempzone_ortNull();
-                berechnungRow.Bemessungsstufe_verkehr = 1;
+                berechnungRow.Bemessungsstufe_verkehr = (int)BerechnungsglobalData.Bemessungsstufen.Stufe1;
                 berechnungRow.Achsabstand = 2;
                 berechnungRow.Reifeninnendruck = 0.8;
                 berechnungRow.Zementstabilisiert = false;
@@ -523,10 +523,10 @@ namespace AsDim.Berechnung
             tlpStrukturOuter.BackColor = col;
 
             // DataGridView
-            dgvSchicht.DefaultCellStyle.SelectionBackColor = Color.FromArgb(176, 212, 247);
-            dgvKlimaTemp.DefaultCellStyle.SelectionBackColor = Color.FromArgb(176, 212, 247);
-            dgvFahrzeug.DefaultCellStyle.SelectionBackColor = Color.FromArgb(176, 212, 247);
-            dgvOverviewSchichten.DefaultCellStyle.SelectionBackColor = Color.FromArgb(176, 212, 247);
+            dgvSchicht.DefaultCellStyle.SelectionBackColor = Utils.colSupergridBG;
+            dgvKlimaTemp.DefaultCellStyle.SelectionBackColor = Utils.colSupergridBG;
+            dgvFahrzeug.DefaultCellStyle.SelectionBackColor = Utils.colSupergridBG;
+            dgvOverviewSchichten.DefaultCellStyle.SelectionBackColor = Utils.colSupergridBG;
         }
 
         /// <summary>

@@ -309,12 +309,10 @@ namespace AsDim.Berechnung
         private double GetFahrzeugHaeufigkeitSum()
         {
             double sum = 0d;
-            double value;
             foreach (DataGridViewRow row in dgvFahrzeug.Rows)
             {
                 // A cleared frequency cell (null or DBNull) counts as 0.
-                value = row.Cells[colHaeufigkeitgruppe.Name].Value as double? ?? 0d;
-                sum += value;
+                sum += row.Cells[colHaeufigkeitgruppe.Name].Value as double? ?? 0d;
             }
             return Math.Round(sum, 2);
         }
@@ -356,8 +354,8 @@ namespace AsDim.Berechnung
 
         /// <summary>
         /// Each item's Tag holds a KlimaModus, which SetTempZone and
-        /// comboKlimaModus_SelectedIndexChanged cast back through int. Free temperature entry is
-        /// offered only in Advanced mode.
+        /// comboKlimaModus_SelectedIndexChanged read back. Free temperature entry is offered only
+        /// in Advanced mode.
         /// </summary>
         private void SetupKlimaGUI()
         {
@@ -440,8 +438,7 @@ namespace AsDim.Berechnung
                 return;
 
             long tempZoneID = -1;
-            int modus = (int) ((DevComponents.DotNetBar.ComboBoxItem) comboKlimaModus.SelectedItem).Tag;
-            KlimaModus mode = (KlimaModus) modus;
+            KlimaModus mode = (KlimaModus) ((DevComponents.DotNetBar.ComboBoxItem) comboKlimaModus.SelectedItem).Tag;
             switch (mode)
             {
                 case KlimaModus.Search:
@@ -459,9 +456,9 @@ namespace AsDim.Berechnung
                         var dataRowView = tempzoneOrtBindingSource.Current as DataRowView;
                         if (dataRowView != null)
                         {
-                            var temperatureRow = (AsDimDataSet.TempzoneOrtRow)dataRowView.Row;
+                            var tempzoneOrtRow = (AsDimDataSet.TempzoneOrtRow)dataRowView.Row;
 
-                            tempZoneID = temperatureRow.FID_tempzone;
+                            tempZoneID = tempzoneOrtRow.FID_tempzone;
                         }
                     }
                     break;
@@ -675,7 +672,7 @@ namespace AsDim.Berechnung
                 return;
 
             var item = (DevComponents.DotNetBar.ComboBoxItem) comboKlimaModus.SelectedItem;
-            KlimaModus mode = (KlimaModus) (int) item.Tag;
+            KlimaModus mode = (KlimaModus) item.Tag;
             SetKlimaModus(mode);
             // Stored as the enum's integer value.
             berechnungRow.Temperaturmodus = (int)mode;

@@ -126,7 +126,7 @@ namespace AsDim.Berechnung
                 foreach (var schicht in schichtRows.OrderBy(x => x.Schichtnummer))
                 {
                     schicht.Bezeichnung = arrSchichtBezeichnungenZementStabilisiert[schicht.Schichtnummer - 1];
-                    (dgvStrukturEModOverview[0, schicht.Schichtnummer - 1]).Value = schicht.Bezeichnung;
+                    dgvStrukturEModOverview[0, schicht.Schichtnummer - 1].Value = schicht.Bezeichnung;
                 }
                 // SchichtChanged reads the checkbox to choose between the modulus input and the
                 // U-class combo for layer 4, so it must run after the checkbox state has changed.
@@ -140,7 +140,7 @@ namespace AsDim.Berechnung
                 foreach(var schicht in schichtRows.OrderBy(x => x.Schichtnummer))
                 {
                     schicht.Bezeichnung = arrSchichtBezeichnungen[schicht.Schichtnummer - 1];
-                    (dgvStrukturEModOverview[0, schicht.Schichtnummer - 1]).Value = schicht.Bezeichnung;
+                    dgvStrukturEModOverview[0, schicht.Schichtnummer - 1].Value = schicht.Bezeichnung;
                 }
 
                 // Here the layer graphic is reset before the panel is rebuilt, and the base
@@ -657,9 +657,9 @@ namespace AsDim.Berechnung
         private void BemessungsstufeChanged(bool recalcEMod)
         {
             DataRowView rowView = (DataRowView)berechnungSchichtBindingSource.Current;
-            DataRowView rowView2 = (DataRowView)bemessungsStufeBindingSource.Current;
+            DataRowView bemessungsstufeView = (DataRowView)bemessungsStufeBindingSource.Current;
 
-            if(rowView != null && rowView2 != null)
+            if(rowView != null && bemessungsstufeView != null)
             {
                 tlpStruktur.Visible = false;
 
@@ -679,7 +679,7 @@ namespace AsDim.Berechnung
                 tlpStrukturEStarInput.Visible = false;
 
                 AsDimDataSet.BerechnungSchichtRow schichtRow = (AsDimDataSet.BerechnungSchichtRow)rowView.Row;
-                int bemessungsstufe = (int)rowView2["ID"];
+                int bemessungsstufe = (int)bemessungsstufeView["ID"];
 
                 // Written before the GUI setup so the row already holds the level that is shown.
                 schichtRow.Bemessungstufe = bemessungsstufe;

@@ -20,13 +20,10 @@ namespace AsDim.Berechnung
             CalcEModul();
             if (e.NewValue == tabItemBerechnung)
             {
-                DataRowView drv;
-                drv = (DataRowView)berechnungSchichtBindingSource.Current;
+                DataRowView drv = (DataRowView)berechnungSchichtBindingSource.Current;
                 if (drv != null)
                 {
-                    AsDimDataSet.BerechnungSchichtRow drSchicht;
-                    drSchicht = (AsDimDataSet.BerechnungSchichtRow)drv.Row;
-                    SetSchichtDataRowValues(drSchicht);
+                    SetSchichtDataRowValues((AsDimDataSet.BerechnungSchichtRow)drv.Row);
                 }
 
                 // Setting overview controls below raises their change events. While this flag is
@@ -36,8 +33,7 @@ namespace AsDim.Berechnung
 
                 // SelectedItem must be a ComboBoxItem whose Tag holds a KlimaModus value. A null
                 // selection throws here.
-                int klimaModus = (int)((ComboBoxItem)comboKlimaModus.SelectedItem).Tag;
-                switch ((KlimaModus)klimaModus)
+                switch ((KlimaModus)((ComboBoxItem)comboKlimaModus.SelectedItem).Tag)
                 {
                     case KlimaModus.Search:
                         // Search mode stores the zone found by the search and drops any location
@@ -533,8 +529,6 @@ namespace AsDim.Berechnung
                     schichtRow.EMod12 = schichtRow6.EMod12 * factor;
                 }
             }
-
-            return;
         }
 
         /// <summary>

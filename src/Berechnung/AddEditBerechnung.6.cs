@@ -58,7 +58,7 @@ namespace AsDim.Berechnung
                 MessageBoxEx.Show(errorMsg, Utils.SoftwareName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
-            if (berechnungRow.Bemessungsstufe_verkehr == 1)
+            if (berechnungRow.Bemessungsstufe_verkehr == (int)BerechnungsglobalData.Bemessungsstufen.Stufe1)
             {
                 // At stage 1 the three group shares must add up to exactly 100, e.g. 60 + 30 + 10.
                 // Errors are marked on both the detail and overview inputs.
@@ -100,17 +100,17 @@ namespace AsDim.Berechnung
                 return false;
             }
             // Strukturdaten
-            AsDimDataSet.BerechnungSchichtRow oberseite = schichtRows.Single(x => x.Schichtnummer == 1);
+            AsDimDataSet.BerechnungSchichtRow deckschicht = schichtRows.Single(x => x.Schichtnummer == 1);
             AsDimDataSet.BerechnungSchichtRow binder = schichtRows.Single(x => x.Schichtnummer == 2);
             AsDimDataSet.BerechnungSchichtRow tragschicht = schichtRows.Single(x => x.Schichtnummer == 3);
-            AsDimDataSet.BerechnungSchichtRow ungebundenesPlanum = schichtRows.Single(x => x.Schichtnummer == 4);
-            AsDimDataSet.BerechnungSchichtRow verwitterterFels = schichtRows.Single(x => x.Schichtnummer == 5);
-            AsDimDataSet.BerechnungSchichtRow frostsicherheitsschicht = schichtRows.Single(x => x.Schichtnummer == 6);
+            AsDimDataSet.BerechnungSchichtRow obereTragschicht = schichtRows.Single(x => x.Schichtnummer == 4);
+            AsDimDataSet.BerechnungSchichtRow untereTragschicht = schichtRows.Single(x => x.Schichtnummer == 5);
+            AsDimDataSet.BerechnungSchichtRow untergrund = schichtRows.Single(x => x.Schichtnummer == 6);
             string msg = "";
             // Only layers 1, 3 and 5 need a positive thickness here.
-            msg += GetSchichthoeheErrorString(oberseite);
+            msg += GetSchichthoeheErrorString(deckschicht);
             msg += GetSchichthoeheErrorString(tragschicht);
-            msg += GetSchichthoeheErrorString(verwitterterFels);
+            msg += GetSchichthoeheErrorString(untereTragschicht);
             if (!String.IsNullOrWhiteSpace(msg))
             {
                 bNoError = false;
@@ -123,7 +123,7 @@ namespace AsDim.Berechnung
             if (berechnungRow.Temperaturmodus != (int)BerechnungsglobalData.Temperaturmodus.InFormeiner_WTZ_Layer_angegeben)
             {
                 AsDimDataSet.TempzoneRow tempzoneRow = berechnungRow.TempzoneRow;
-                if ((oberseite.Schichthoehe + binder.Schichthoehe + tragschicht.Schichthoehe) > tempzoneRow.Max_hoehe)
+                if ((deckschicht.Schichthoehe + binder.Schichthoehe + tragschicht.Schichthoehe) > tempzoneRow.Max_hoehe)
                 {
                     bNoError = false;
                     tabControl.SelectedPanel = tabPnlStruktur;
@@ -133,12 +133,12 @@ namespace AsDim.Berechnung
                 }
             }
             msg = "";
-            msg += GetEModErrorString(oberseite);
+            msg += GetEModErrorString(deckschicht);
             msg += GetEModErrorString(binder);
             msg += GetEModErrorString(tragschicht);
-            msg += GetEModErrorString(ungebundenesPlanum);
-            msg += GetEModErrorString(verwitterterFels);
-            msg += GetEModErrorString(frostsicherheitsschicht);
+            msg += GetEModErrorString(obereTragschicht);
+            msg += GetEModErrorString(untereTragschicht);
+            msg += GetEModErrorString(untergrund);
             if (!String.IsNullOrWhiteSpace(msg))
             {
                 bNoError = false;

@@ -28,7 +28,7 @@ namespace AsDim.Berechnung
         public AddEditBerechnung(long id, bool copyRow)
         {
             InitializeComponent();
-            this.BorderColors = new DevComponents.DotNetBar.Metro.BorderColors[] { new DevComponents.DotNetBar.Metro.BorderColors(System.Drawing.Color.FromArgb(131, 131, 131)) };	    
+            this.BorderColors = new DevComponents.DotNetBar.Metro.BorderColors[] { new DevComponents.DotNetBar.Metro.BorderColors(Utils.colFormBorder) };	    
             this.Icon = Utils.GetSoftwareIcon();
             this.Text = Utils.SoftwareName + " - Berechnung durchführen";
 
@@ -81,7 +81,7 @@ namespace AsDim.Berechnung
             this.oberbauSchichtControl.LayerSelected += new AsDim.Controls.LayerSelectedEventHandler(this.oberbauSchichten_LayerSelected);
 
             // Die erste Baustufe wird immer hinzuefügt
-            for (int numIndex = 0; numIndex < 5; numIndex++)
+            for (int i = 0; i < 5; i++)
                 this.oberbauSchichtControl.LstSchichtDicke.Add(0);
 
             // This runs after InitializeComponent and the binding setup, because it hides columns

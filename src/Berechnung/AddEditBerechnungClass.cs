@@ -319,8 +319,7 @@ namespace AsDim.Berechnung
                     {
                         foreach (GMapPolygon polygon in item.Value)
                         {
-                            bool inside = GMapUtils.IsPointInsidePolygon(pos.Value, polygon, false);
-                            if (inside)
+                            if (GMapUtils.IsPointInsidePolygon(pos.Value, polygon, false))
                             {
                                 foundTempzoneID = item.Key;
                                 tempZoneSearchID = foundTempzoneID;
@@ -656,8 +655,8 @@ namespace AsDim.Berechnung
                 return;
             }
 
-            DataRowView currentSchichtView = (DataRowView)hmaModusBindingSource.Current;
-            if (currentSchichtView != null)
+            DataRowView currentHmaModusView = (DataRowView)hmaModusBindingSource.Current;
+            if (currentHmaModusView != null)
             {
                 // Switch mode of HMA content and recalc the HMA data
                 SetHMA(true);
