@@ -389,8 +389,8 @@ namespace DevComponents.DotNetBar.SuperGrid
             if (Dgv.Columns[e.ColumnIndex] is DataGridViewImageColumn)
             {
                 var bytes = e.Value as byte[];
-                if (bytes != null && !images.TryGetValue(bytes, out Image img))
-                    images[bytes] = img = Image.FromStream(new System.IO.MemoryStream(bytes));
+                if (bytes != null && !images.ContainsKey(bytes))
+                    images[bytes] = Image.FromStream(new System.IO.MemoryStream(bytes));
                 e.Value = bytes == null ? e.Value as Image ?? NoImage : images[bytes];
                 e.FormattingApplied = true;
             }
