@@ -563,7 +563,7 @@ namespace AsDim.Berechnung
 
         /// <summary>
         /// Rebuilds the detail panel for the current layer: everything is hidden first, then each
-        /// case shows only its own controls and loads the layer's values into them, so that
+        /// case shows only its own controls. Then the layer's values are loaded into them, so that
         /// leaving the layer writes back its own values. Layer 6 shows none.
         /// </summary>
         private void SchichtChanged()
@@ -604,8 +604,6 @@ namespace AsDim.Berechnung
                         comboStrukturBemessungsstufe.Visible = true;
                         
                         tlpStruktur.Visible = true;
-
-                        SetSchichtControlValues(row);
                         break;
                     case 3:
                         lblStrukturBemessungsstufe.Visible = true;
@@ -615,8 +613,6 @@ namespace AsDim.Berechnung
 
                         lblStrukturEpsilon6.Visible = true;
                         diStrukturEpsilon6.Visible = true;
-
-                        SetSchichtControlValues(row);
                         break;
                     case 4:
                         // A cement-stabilised base shows only its modulus input, and only in
@@ -625,27 +621,20 @@ namespace AsDim.Berechnung
                         {
                             lblStrukturZementstabilE.Visible = Utils.CurrentVersionMode == AsDimVersionMode.Advanced;
                             diStrukturZementstabilE.Visible = Utils.CurrentVersionMode == AsDimVersionMode.Advanced;
-
-                            SetSchichtControlValues(row);
                         }
                         else
                         {
                             lblStrukturUKlasse1.Visible = true;
                             comboStrukturUKlasse1.Visible = true;
-                            
-                            SetSchichtControlValues(row);
                         }
                         break;
                     case 5:
                         lblStrukturUKlasse2.Visible = true;
                         comboStrukturUKlasse2.Visible = true;
-
-                        SetSchichtControlValues(row);
-                        break;
-                    case 6:
-                        SetSchichtControlValues(row);
                         break;
                 }
+
+                SetSchichtControlValues(row);
             }
         }
 
